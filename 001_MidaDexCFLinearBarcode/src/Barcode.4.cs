@@ -666,6 +666,29 @@ namespace MidaDex.CF.LinearBarcode
             setTELEPEN = null;
             setCompressedTELEPEN = null;
         }
+
+        /// <summary>
+        /// Loads set39 and the full ASCII table set39Ext, indexed by ASCII code 0 to 127, each
+        /// entry one or two Code 39 characters, and releases every other table.
+        /// </summary>
+        private void SetCode39EXT_Tables()
+        {
+            SetCode39_Tables();
+            set39Ext = new string[128] {
+                "%U","$A","$B","$C","$D","$E","$F","$G","$H","$I",
+                "$J","$K","$L","$M","$N","$O","$P","$Q","$R","$S",
+                "$T","$U","$V","$W","$X","$Y","$Z","%A","%B","%C",
+                "%D","%E"," ","/A","/B","/C","/D","/E","/F","/G",
+                "/H","/I","/J","/K","/L","-",".","/O","0","1",
+                "2","3","4","5","6","7","8","9","/Z","%F",
+                "%G","%H","%I","%J","%V","A","B","C","D","E",
+                "F","G","H","I","J","K","L","M","N","O",
+                "P","Q","R","S","T","U","V","W","X","Y",
+                "Z","%K","%L","%M","%N","%O","%W","+A","+B","+C",
+                "+D","+E","+F","+G","+H","+I","+J","+K","+L","+M",
+                "+N","+O","+P","+Q","+R","+S","+T","+U","+V","+W",
+                "+X","+Y","+Z","%P","%Q","%R","%S","%T"};
+        }
         #endregion
 
         #region Apply Table Values

@@ -709,11 +709,11 @@ namespace MidaDex.CF.LinearBarcode
 			set
 			{
 				// This setter only changes the resolution when Resolution is Custom. Under
-				// Display, and under any other mode, the value is ignored, so set Resolution to
+				// Screen, and under any other mode, the value is ignored, so set Resolution to
 				// Custom before assigning this property.
 				float SImpediment = resolution;
 
-				if(Resolutions.Display == this.UserResolution)
+				if(Resolutions.Screen == this.UserResolution)
 					resolution = SImpediment;
 				else if(Resolutions.Custom == this.UserResolution)
 				{
@@ -741,10 +741,10 @@ namespace MidaDex.CF.LinearBarcode
 		}
 
 		/// <summary>
-		/// Determines what value to use for resolution.  Display = Display Resolution, Printer = Default Printer
+		/// Determines what value to use for resolution.  Screen = Display Resolution, Printer = Default Printer
 		/// Resolution, Custom = Setting in CustomResolutionDPI property
 		/// </summary>
-		[DescriptionAttribute("Determines what value to use for resolution.  Display = Display Resolution, Printer = Default Printer Resolution, Custom = Setting in CustomResolutionDPI property")]
+		[DescriptionAttribute("Determines what value to use for resolution.  Screen = Display Resolution, Printer = Default Printer Resolution, Custom = Setting in CustomResolutionDPI property")]
 		public Resolutions Resolution
 		{
 			get
@@ -755,10 +755,10 @@ namespace MidaDex.CF.LinearBarcode
 			{
 				UserResolution = value;
 				
-				// Both Display and Custom reset the resolution to SCREEN_DPI, so switching to
+				// Both Screen and Custom reset the resolution to SCREEN_DPI, so switching to
 				// Custom discards an earlier custom DPI. Any other mode leaves the stored
 				// resolution unchanged.
-				if(Resolutions.Display == UserResolution)
+				if(Resolutions.Screen == UserResolution)
 					resolution					= SCREEN_DPI;
 				else if(Resolutions.Custom == UserResolution)
 					resolution					= SCREEN_DPI;
@@ -1371,7 +1371,7 @@ namespace MidaDex.CF.LinearBarcode
 
 		private void SetStartStopCharacters(StringBuilder UserStartChar, StringBuilder UserStopChar)
 		{
-			// A Code 128 set other than A, B, NoSet or C leaves this as a space, and that space is
+			// A Code 128 set other than A, B, Auto or C leaves this as a space, and that space is
 			// used as the start character.
 			Char StartChar = ' ';
 			switch (this.enuSymbology)
@@ -1444,7 +1444,7 @@ namespace MidaDex.CF.LinearBarcode
 				case Symbologies.Code128:
 					if(Code128CharacterSets.A == this.Code128Sets)
 						StartChar			= (Char)'Ë';
-					else if(Code128CharacterSets.B == this.Code128Sets || Code128CharacterSets.NoSet == this.Code128Sets)
+					else if(Code128CharacterSets.B == this.Code128Sets || Code128CharacterSets.Auto == this.Code128Sets)
 						StartChar			= (Char)'Ì';
 					else if(Code128CharacterSets.C == this.Code128Sets)
 						StartChar			= (Char)'Í';

@@ -704,13 +704,13 @@ namespace MidaDex.CF.LinearBarcode
 			// Brush for the graphics
 			Brush grfxBrush = new SolidBrush( BackColor );
 			float FirstCharWidth = 0.0F;
-			// Far puts the caption at x 0, and Near aligns its right edge with the full barcode
+			// Left puts the caption at x 0, and Right aligns its right edge with the full barcode
 			// width. Center splits the leftover space evenly.
 			if( captionTopAlignment == StringAlignment.Center )
 				FirstCharWidth = ( BarcodeHeightWidth.Width - grfx.MeasureString( captionAbove, actualCaptionFont ).Width ) / 2;
-			else if( captionTopAlignment == StringAlignment.Far )
+			else if( captionTopAlignment == StringAlignment.Left )
 				FirstCharWidth = 0;
-			else if( captionTopAlignment == StringAlignment.Near )
+			else if( captionTopAlignment == StringAlignment.Right )
 				FirstCharWidth = BarcodeHeightWidth.Width - grfx.MeasureString( captionAbove, actualCaptionFont ).Width;
 			RectangleF layoutRectangle = new RectangleF( FirstCharWidth, topMarginPixels, BarcodeHeightWidth.Width, CaptionTextFontHeight );
 			

@@ -117,6 +117,14 @@ namespace MidaDex.CF.LinearBarcode
                 this.setCompressedTELEPEN = null;
             }
             /// <summary>
+            /// Loads set93 alone: the Code 93 tables without the extended set93Ext.
+            /// </summary>
+            private void SetCode93_Tables()
+            {
+                SetCode93EXT_Tables();
+                this.set93Ext = null;
+            }
+            /// <summary>
             /// Loads the 2 of 5 digit table and releases all others.
             /// </summary>
             private void Set2of5_Tables()

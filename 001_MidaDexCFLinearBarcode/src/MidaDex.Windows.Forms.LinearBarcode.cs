@@ -307,7 +307,7 @@ namespace MidaDex.CF.LinearBarcode
 			}
 		}
 		/// <summary>
-		/// Fills UserDataEncoded with font characters and, in AutoDetect mode, replaces
+		/// Fills UserDataEncoded with font characters and, in Auto mode, replaces
 		/// UserStartChar. The Code 128 checksum is computed from the start value plus
 		/// position-weighted symbol values.
 		/// </summary>
@@ -320,7 +320,7 @@ namespace MidaDex.CF.LinearBarcode
 			int intChecksum = 0;
 			string strChar;
 			
-			if (Code128Sets != Code128CharacterSets.AutoDetect)
+			if (Code128Sets != Code128CharacterSets.Auto)
 			{
 				code128 = UserData.ToCharArray();
 				for (int i = 1; i <= UserData.Length; i++)
@@ -695,9 +695,9 @@ namespace MidaDex.CF.LinearBarcode
 			code128 = UserStartChar.ToString().ToCharArray();
 			if (Code128Sets != Code128CharacterSets.C)
 			{
-				// AutoDetect always looks values up in set128B, whatever start character was
+				// Auto always looks values up in set128B, whatever start character was
 				// chosen.
-				if (Code128Sets == Code128CharacterSets.AutoDetect)
+				if (Code128Sets == Code128CharacterSets.Auto)
 					mySet128 = set128B;
 				
 				char[] userDataStuff = UserDataEncoded.ToString().ToCharArray();
