@@ -4,8 +4,31 @@ using Xunit;
 
 namespace MidaDex.CF.LinearBarcode.Tests
 {
+    /// <summary>
+    /// One test a symbology: the bars read back from BMPPicture against the pattern the
+    /// symbology's standard gives (start, data, check characters, stop), in modules.
+    /// </summary>
     public class SymbologyTests
     {
+        [Fact]
+        public void Code93ExtShiftsFullAsciiAndWeighsShiftsInTheCheckCycles()
+        {
+            // C and K weights wrap inside shift pairs here; the pattern is the standard encoding.
+            Assert.Equal("111141" + "211311" + "122211" + "121122" + "122211" + "221112" + "122211" + "221211" + "141111" +
+                "111411" + "311211" + "122211" + "221211" + "122211" + "112221" + "122211" + "211221" + "311121" +
+                "211113" + "111222" + "111114" + "1111411",
+                Bars.Row(Barcode.Symbologies.Code93Ext, "Code93 ext!"));
+        }
+
+        [Fact]
+        public void Ind25CheckDigitIsThreeTimesOddPlusEven()
+        {
+            // "123" gets check digit 6. The bars carry the data; this control draws every space
+            // wide.
+            Assert.Equal("333313" + "3313131333" + "1333131333" + "3333131313" + "1333331313" + "33133",
+                Bars.Row(Barcode.Symbologies.Ind25, "123"));
+        }
+
         [Theory]
         [InlineData(Barcode.Symbologies.Code39, "CODE39")]
         [InlineData(Barcode.Symbologies.Code39Ext, "Code39 ext!")]

@@ -1241,7 +1241,12 @@ namespace MidaDex.CF.LinearBarcode
 			// the bitmap.
 			this.SetHRTextFont(grfx, resolution);
 			this.SetCaptionFont(grfx, resolution);
-			this.CalculateHeightAndWidthOfBarcode(grfx, EncodedUserData, UserStartChar, UserStopChar);
+			// Data that could not be encoded has no symbol to measure: the error description is
+			// drawn into the control's size, as on screen.
+			if(EncodedUserData.ToString() != "")
+				this.CalculateHeightAndWidthOfBarcode(grfx, EncodedUserData, UserStartChar, UserStopChar);
+			else
+				BarcodeHeightWidth = new SizeF(this.Width, this.Height);
 
 			bmp1 = null;
 			grfx.Dispose();

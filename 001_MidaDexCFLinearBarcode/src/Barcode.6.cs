@@ -195,7 +195,7 @@ namespace MidaDex.CF.LinearBarcode
                     //flip our check boolean
                     blnTwoDigits = !(blnTwoDigits);
                 }
-                intDigit1 += (intDigit1 * 3);
+                intDigit1 = (intDigit1 * 3) + intDigit2;
                 intCheckCharacter = intDigit1 % 10;
                 if (intCheckCharacter != 0)
                     intCheckCharacter = 10 - intCheckCharacter;

@@ -953,17 +953,16 @@ namespace MidaDex.CF.LinearBarcode
 					{
 						s43Ch = set93Ext[intNum];
 						// A three-character entry is a two-character shift plus one character. The
-						// shift takes weight m+1 and the character weight m, and the multiplier
-						// then advances twice.
+						// character takes weight m and the shift the next weight in the cycle.
 						if (s43Ch.Length == 3)
 						{
-							intS43 = findChar(set93, s43Ch.Substring(0,2));
-							intTotalC += intS43 * (intMultiplier+1);
 							intS43 = findChar(set93, s43Ch.Substring(2,1));
 							intTotalC += intS43 * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 21)
 								intMultiplier = 1;
+							intS43 = findChar(set93, s43Ch.Substring(0,2));
+							intTotalC += intS43 * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 21)
 								intMultiplier = 1;
@@ -994,13 +993,13 @@ namespace MidaDex.CF.LinearBarcode
 						s43Ch = set93Ext[intNum];
 						if (s43Ch.Length == 3)
 						{
-							intS43 = findChar(set93, s43Ch.Substring(0,2));
-							intTotalK += intS43 * (intMultiplier+1);
 							intS43 = findChar(set93, s43Ch.Substring(2,1));
 							intTotalK += intS43 * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 16)
 								intMultiplier = 1;
+							intS43 = findChar(set93, s43Ch.Substring(0,2));
+							intTotalK += intS43 * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 16)
 								intMultiplier = 1;
