@@ -1,5 +1,9 @@
 using System.Drawing;
 using System.Text;
+using Xunit;
+
+// Mono's Windows Forms and libgdiplus are not safe to drive from several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace MidaDex.CF.LinearBarcode.Tests
 {
@@ -68,6 +72,19 @@ namespace MidaDex.CF.LinearBarcode.Tests
         public static string Row(Barcode.Symbologies symbology, string data)
         {
             return Row(Make(symbology, data).BMPPicture, BelowDemo);
+        }
+
+        /// <summary>
+        /// Postnet and Planet: "1" for each bar that reaches row tall, "0" for each bar that only
+        /// reaches row low, left to right.
+        /// </summary>
+        public static string Heights(Bitmap bmp, int low, int tall)
+        {
+            StringBuilder heights = new StringBuilder();
+            for (int x = 0; x < bmp.Width; x++)
+                if (Dark(bmp, x, low) && (x == 0 || !Dark(bmp, x - 1, low)))
+                    heights.Append(Dark(bmp, x, tall) ? '1' : '0');
+            return heights.ToString();
         }
     }
 }

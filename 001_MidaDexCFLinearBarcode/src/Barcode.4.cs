@@ -157,7 +157,7 @@ namespace MidaDex.CF.LinearBarcode
             set128A[24] = "8";
             set128A[25] = "9";
             set128A[26] = ":";
-            set128A[27] = "";
+            set128A[27] = ";";
             set128A[28] = "<";
             set128A[29] = "=";
             set128A[30] = ">";
@@ -345,7 +345,7 @@ namespace MidaDex.CF.LinearBarcode
             set128B[24] = "8";
             set128B[25] = "9";
             set128B[26] = ":";
-            set128B[27] = "";
+            set128B[27] = ";";
             set128B[28] = "<";
             set128B[29] = "=";
             set128B[30] = ">";
