@@ -166,6 +166,28 @@ namespace MidaDex.CF.LinearBarcode.Tests
         }
 
         [Fact]
+        public void UPCEPrintsItsNumberSystemDigit()
+        {
+            Barcode barcode = Bars.Make(Barcode.Symbologies.UPCe, "11200000345");
+            string[] leading = new string[2];
+            for (int system = 0; system < 2; system++)
+            {
+                barcode.UPCESystem = system.ToString();
+                Bitmap bmp = barcode.BMPPicture;
+                int firstBar = 0;
+                while (!Bars.Dark(bmp, firstBar, Bars.BelowDemo))
+                    firstBar++;
+                // the digit left of the bars, in the text rows
+                for (int y = Px(0.2) + Px(3); y < bmp.Height; y++)
+                    for (int x = 0; x < firstBar; x++)
+                        leading[system] += Bars.Dark(bmp, x, y) ? "1" : "0";
+            }
+
+            Assert.Contains("1", leading[0]);
+            Assert.NotEqual(leading[0], leading[1]);
+        }
+
+        [Fact]
         public void CaptionsAddTheirSpaceAndHeight()
         {
             Barcode barcode = Bars.Make(Barcode.Symbologies.Code39, "A");

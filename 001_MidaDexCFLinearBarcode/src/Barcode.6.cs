@@ -731,28 +731,28 @@ namespace MidaDex.CF.LinearBarcode
             // middle digits of left was kept.
             if ((left.Substring(2, 3) == "000") || (left.Substring(2, 3) == "100") || (left.Substring(2, 3) == "200"))
             {
-                UserDataEncoded.Append("0");
+                UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left.Substring(0, 2));
                 UserDataEncoded.Append(right.Substring(2, 3));
                 UserDataEncoded.Append(left.Substring(2, 1));
             }
             else if ((left.Substring(2, 3) == "300") || (left.Substring(2, 3) == "400") || (left.Substring(2, 3) == "500") || (left.Substring(2, 3) == "600") || (left.Substring(2, 3) == "700") || (left.Substring(2, 3) == "800") || (left.Substring(2, 3) == "900"))
             {
-                UserDataEncoded.Append("0");
+                UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left.Substring(0, 3));
                 UserDataEncoded.Append(right.Substring(3, 2));
                 UserDataEncoded.Append("3");
             }
             else if ((left.Substring(3, 2) == "10") || (left.Substring(3, 2) == "20") || (left.Substring(3, 2) == "30") || (left.Substring(3, 2) == "40") || (left.Substring(3, 2) == "50") || (left.Substring(3, 2) == "60") || (left.Substring(3, 2) == "70") || (left.Substring(3, 2) == "80") || (left.Substring(3, 2) == "90"))
             {
-                UserDataEncoded.Append("0");
+                UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left.Substring(0, 4));
                 UserDataEncoded.Append(right.Substring(4, 1));
                 UserDataEncoded.Append("4");
             }
             else if (left.Substring(4, 1) != "0")
             {
-                UserDataEncoded.Append("0");
+                UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left);
                 UserDataEncoded.Append(right.Substring(4, 1));
             }
