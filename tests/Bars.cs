@@ -69,9 +69,25 @@ namespace MidaDex.CF.LinearBarcode.Tests
             return widths.ToString();
         }
 
+        public static string Row(Barcode barcode)
+        {
+            return Row(barcode.BMPPicture, BelowDemo);
+        }
+
         public static string Row(Barcode.Symbologies symbology, string data)
         {
-            return Row(Make(symbology, data).BMPPicture, BelowDemo);
+            return Row(Make(symbology, data));
+        }
+
+        /// <summary>
+        /// The x of the first bar, on the row below the DEMO mark.
+        /// </summary>
+        public static int FirstBar(Bitmap bmp)
+        {
+            int x = 0;
+            while (!Dark(bmp, x, BelowDemo))
+                x++;
+            return x;
         }
 
         /// <summary>

@@ -147,9 +147,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             Barcode barcode = Bars.Make(Barcode.Symbologies.UPCa, "03600029145");
             Bitmap bmp = barcode.BMPPicture;
             int textTop = Px(0.2) + Px(3) + Px(0.1);
-            int[] bars = { 0, bmp.Width - 1 };
-            while (!Bars.Dark(bmp, bars[0], Bars.BelowDemo))
-                bars[0]++;
+            int[] bars = { Bars.FirstBar(bmp), bmp.Width - 1 };
             while (!Bars.Dark(bmp, bars[1], Bars.BelowDemo))
                 bars[1]--;
             int[] text = { bmp.Width, -1 };
@@ -174,9 +172,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             {
                 barcode.UPCESystem = system.ToString();
                 Bitmap bmp = barcode.BMPPicture;
-                int firstBar = 0;
-                while (!Bars.Dark(bmp, firstBar, Bars.BelowDemo))
-                    firstBar++;
+                int firstBar = Bars.FirstBar(bmp);
                 // the digit left of the bars, in the text rows
                 for (int y = Px(0.2) + Px(3); y < bmp.Height; y++)
                     for (int x = 0; x < firstBar; x++)
@@ -246,9 +242,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             barcode.TopMarginCM = "1";
             Bitmap bmp = barcode.BMPPicture;
 
-            int x = 0;
-            while (!Bars.Dark(bmp, x, Bars.BelowDemo))
-                x++;
+            int x = Bars.FirstBar(bmp);
             Assert.Equal(Px(1), x);
             Assert.Equal(Px(1), FirstDarkRow(bmp, x));
             // * A A(check) * is 63 modules

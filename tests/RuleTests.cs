@@ -27,7 +27,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             barcode.Code128Set = set;
             barcode.ApplyTilde = tilde;
 
-            Assert.Equal(modules, Bars.Row(barcode.BMPPicture, Bars.BelowDemo));
+            Assert.Equal(modules, Bars.Row(barcode));
         }
 
         [Fact]
@@ -48,7 +48,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             Barcode barcode = Bars.Make(symbology, data);
             barcode.CheckCharacter = false;
 
-            Assert.Equal(modules, Bars.Row(barcode.BMPPicture, Bars.BelowDemo));
+            Assert.Equal(modules, Bars.Row(barcode));
         }
 
         [Theory]
@@ -79,7 +79,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             Barcode barcode = Bars.Make(Barcode.Symbologies.UPCe, data);
             barcode.UPCESystem = system;
 
-            Assert.Equal(modules, Bars.Row(barcode.BMPPicture, Bars.BelowDemo));
+            Assert.Equal(modules, Bars.Row(barcode));
         }
 
         [Theory]
@@ -96,7 +96,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             // 0.38 cm is 14 px: a 7X gap
             barcode.SuppSeparationCM = "0.38";
 
-            Assert.Equal(modules, Bars.Row(barcode.BMPPicture, Bars.BelowDemo));
+            Assert.Equal(modules, Bars.Row(barcode));
         }
 
         [Theory]

@@ -49,7 +49,7 @@ namespace MidaDex.CF.LinearBarcode.Tests
             barcode.CODABARStartChar = "C";
             barcode.CODABARStopChar = "D";
 
-            Assert.Equal(modules, Bars.Row(barcode.BMPPicture, Bars.BelowDemo));
+            Assert.Equal(modules, Bars.Row(barcode));
         }
 
         [Theory]
