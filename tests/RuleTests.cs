@@ -21,6 +21,14 @@ namespace MidaDex.CF.LinearBarcode.Tests
         [InlineData(Barcode.Code128CharacterSets.Auto, "A~009B", true, "2112141113233111411421121141311311234113112331112")]
         // Start C, 12, 34, Code B, a, b, check 8: four leading digits start in set C
         [InlineData(Barcode.Code128CharacterSets.Auto, "1234ab", false, "2112321122321311231141311211241214211131232331112")]
+        // Start A, A, HT, B, check 75
+        [InlineData(Barcode.Code128CharacterSets.A, "A\tB", false, "2114121113231421121311232412112331112")]
+        // Start B, A, Code A, HT, HT, Code B, B, check 9
+        [InlineData(Barcode.Code128CharacterSets.B, "A\t\tB", false, "2112141113233111411421121421121141311311232212132331112")]
+        // Start C, 12, Code A, HT, Code C, check 7: a control code last in the data
+        [InlineData(Barcode.Code128CharacterSets.C, "12\t", false, "2112321122323111411421121131411223122331112")]
+        // Start B, G, r, e, check 102: letters above 127 are dropped, not read as function characters
+        [InlineData(Barcode.Code128CharacterSets.Auto, "Gr\u00fc\u00dfe", false, "2112142113131212411122144111312331112")]
         public void Code128SetsAndMod103Check(Barcode.Code128CharacterSets set, string data, bool tilde, string modules)
         {
             Barcode barcode = Bars.Make(Barcode.Symbologies.Code128, data);

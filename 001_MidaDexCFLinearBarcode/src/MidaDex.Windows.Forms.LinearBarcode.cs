@@ -332,14 +332,14 @@ namespace MidaDex.CF.LinearBarcode
 						switch(this.Code128Sets)
 						{
 							case Code128CharacterSets.A:
-								UserDataEncoded.Append((char)(code128[i-1] + 96));
+								UserDataEncoded.Append(code128[i-1]);
 								break;
 							case Code128CharacterSets.B:
-								if (code128[i-1] < ASCII_SPACE_CHARACTER)
+								if (i < UserData.Length && code128[i] < ASCII_SPACE_CHARACTER)
 								{
 									UserDataEncoded.Append('É');
 									UserDataEncoded.Append((char)(code128[i-1] + 96));
-									UserDataEncoded.Append((char)(UserDataEncoded[i] + 96));
+									UserDataEncoded.Append((char)(code128[i] + 96));
 									UserDataEncoded.Append('È');
 									i++;
 								}
@@ -351,19 +351,20 @@ namespace MidaDex.CF.LinearBarcode
 								}
 								break;
 							case Code128CharacterSets.C:
-								if (code128[i-1] < ASCII_SPACE_CHARACTER)
+								if (i < UserData.Length && code128[i] < ASCII_SPACE_CHARACTER)
 								{
 									UserDataEncoded.Append('É');
 									UserDataEncoded.Append('É');
-									UserDataEncoded.Append((char)(code128[i-1] + 64));
-									UserDataEncoded.Append((char)(code128[i] + 64));
+									UserDataEncoded.Append(code128[i-1] + 64);
+									UserDataEncoded.Append(code128[i] + 64);
 									UserDataEncoded.Append("99");
 									i++;
 								}
 								else
 								{
 									UserDataEncoded.Append('É');
-									UserDataEncoded.Append((char)(code128[i-1] + 64));
+									UserDataEncoded.Append('É');
+									UserDataEncoded.Append(code128[i-1] + 64);
 									UserDataEncoded.Append("99");
 								}
 								break;
@@ -565,9 +566,9 @@ namespace MidaDex.CF.LinearBarcode
 				code128 = UserData.ToCharArray();
 				for (int i = 0; i <= UserData.Length-1; i++)
 				{
-					// The condition catches Ê and every character above Ó. Convert.ToInt32 then
-					// throws unless the next two characters are digits.
-					if (i < UserData.Length-1 && (code128[i] == '\u00ca' || code128[i] > '\u00d3') && UserData.Length > i + 2)
+					// The condition catches the function characters Ê and Ô to ×. Convert.ToInt32
+					// then throws unless the next two characters are digits.
+					if (i < UserData.Length-1 && (code128[i] == '\u00ca' || (code128[i] > '\u00d3' && code128[i] < '\u00d8')) && UserData.Length > i + 2)
 					{
 						string nchar = "";
 						int intnChar = 0;
