@@ -166,10 +166,10 @@ namespace MidaDex.CF.LinearBarcode.Tests
         [Fact]
         public void UPCEPrintsItsNumberSystemDigit()
         {
-            Barcode barcode = Bars.Make(Barcode.Symbologies.UPCe, "11200000345");
             string[] leading = new string[2];
             for (int system = 0; system < 2; system++)
             {
+                Barcode barcode = Bars.Make(Barcode.Symbologies.UPCe, system + "1200000345");
                 barcode.UPCESystem = system.ToString();
                 Bitmap bmp = barcode.BMPPicture;
                 int firstBar = Bars.FirstBar(bmp);
@@ -292,6 +292,9 @@ namespace MidaDex.CF.LinearBarcode.Tests
         [Theory]
         [InlineData(Barcode.Symbologies.Ean13, "abc")]
         [InlineData(Barcode.Symbologies.UPCa, "123456789012345")]
+        // product digits that UPC-E cannot suppress, and a number system other than UPCESystem
+        [InlineData(Barcode.Symbologies.UPCe, "01234512345")]
+        [InlineData(Barcode.Symbologies.UPCe, "11200000345")]
         public void RejectedDataDrawsTheErrorDescriptionInBMPPictureAsOnScreen(Barcode.Symbologies symbology, string data)
         {
             Barcode barcode = Bars.Make(symbology, data);

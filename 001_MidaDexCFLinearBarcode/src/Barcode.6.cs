@@ -721,7 +721,8 @@ namespace MidaDex.CF.LinearBarcode
             // The compression below reads UserData as an 11-digit UPC-A number, so UPC-E still
             // needs at least 11 digits. Every short or 15-digit input has already returned by this
             // point. left holds digits 1 to 5 and right holds digits 6 to 10. The leading
-            // number-system digit and any trailing check or supplement digits are never read here.
+            // number-system digit is only compared with UPCESystem, and any trailing check or
+            // supplement digits are never read here.
             string left = "";
             string right = "";
             left = UserData.Substring(1, 5);
@@ -729,32 +730,41 @@ namespace MidaDex.CF.LinearBarcode
             // Example: UserData "01200000345" gives left "12000" and right "00345". That builds
             // "0" + "12" + "345" + "0" = "0123450". The last digit records which of the three
             // middle digits of left was kept.
-            if ((left.Substring(2, 3) == "000") || (left.Substring(2, 3) == "100") || (left.Substring(2, 3) == "200"))
+            if (((left.Substring(2, 3) == "000") || (left.Substring(2, 3) == "100") || (left.Substring(2, 3) == "200")) && (right.Substring(0, 2) == "00"))
             {
                 UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left.Substring(0, 2));
                 UserDataEncoded.Append(right.Substring(2, 3));
                 UserDataEncoded.Append(left.Substring(2, 1));
             }
-            else if ((left.Substring(2, 3) == "300") || (left.Substring(2, 3) == "400") || (left.Substring(2, 3) == "500") || (left.Substring(2, 3) == "600") || (left.Substring(2, 3) == "700") || (left.Substring(2, 3) == "800") || (left.Substring(2, 3) == "900"))
+            else if (((left.Substring(2, 3) == "300") || (left.Substring(2, 3) == "400") || (left.Substring(2, 3) == "500") || (left.Substring(2, 3) == "600") || (left.Substring(2, 3) == "700") || (left.Substring(2, 3) == "800") || (left.Substring(2, 3) == "900")) && (right.Substring(0, 3) == "000"))
             {
                 UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left.Substring(0, 3));
                 UserDataEncoded.Append(right.Substring(3, 2));
                 UserDataEncoded.Append("3");
             }
-            else if ((left.Substring(3, 2) == "10") || (left.Substring(3, 2) == "20") || (left.Substring(3, 2) == "30") || (left.Substring(3, 2) == "40") || (left.Substring(3, 2) == "50") || (left.Substring(3, 2) == "60") || (left.Substring(3, 2) == "70") || (left.Substring(3, 2) == "80") || (left.Substring(3, 2) == "90"))
+            else if (((left.Substring(3, 2) == "10") || (left.Substring(3, 2) == "20") || (left.Substring(3, 2) == "30") || (left.Substring(3, 2) == "40") || (left.Substring(3, 2) == "50") || (left.Substring(3, 2) == "60") || (left.Substring(3, 2) == "70") || (left.Substring(3, 2) == "80") || (left.Substring(3, 2) == "90")) && (right.Substring(0, 4) == "0000"))
             {
                 UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left.Substring(0, 4));
                 UserDataEncoded.Append(right.Substring(4, 1));
                 UserDataEncoded.Append("4");
             }
-            else if (left.Substring(4, 1) != "0")
+            else if ((left.Substring(4, 1) != "0") && (right.Substring(0, 4) == "0000") && (right[4] >= '5'))
             {
                 UserDataEncoded.Append(strUPCESystem);
                 UserDataEncoded.Append(left);
                 UserDataEncoded.Append(right.Substring(4, 1));
+            }
+            // A number that UPC-E cannot hold, or whose number system is not UPCESystem, is refused
+            // rather than drawn as another number.
+            if ((UserDataEncoded.Length == 0) || (UserData.Substring(0, 1) != strUPCESystem))
+            {
+                UserCheckDigit.Remove(0, UserCheckDigit.Length);
+                UserDataEncoded.Remove(0, UserDataEncoded.Length);
+                DataErrors.ErrorDescription = "The UPCE data is incorrect";
+                return;
             }
             // UPC-E human-readable text is the compressed 7-digit form, not the 11 digits the user
             // entered.
