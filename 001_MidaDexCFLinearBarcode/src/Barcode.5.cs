@@ -1041,6 +1041,8 @@ namespace MidaDex.CF.LinearBarcode
 			{
 				if (components != null)
 					components.Dispose();
+				if (bmpPicture != null)
+					bmpPicture.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -1248,9 +1250,10 @@ namespace MidaDex.CF.LinearBarcode
 			else
 				BarcodeHeightWidth = new SizeF(this.Width, this.Height);
 
-			bmp1 = null;
 			grfx.Dispose();
 			grfx = null;
+			bmp1.Dispose();
+			bmp1 = null;
 
 			// The measured width and height are truncated to whole pixels for the bitmap size.
 			bmpPicture = new Bitmap((int)(BarcodeHeightWidth.Width), (int)(BarcodeHeightWidth.Height));
@@ -1314,6 +1317,7 @@ namespace MidaDex.CF.LinearBarcode
 			}
 			else
 				DrawErrorText(grfx, DataErrors.ErrorDescription);
+			grfx.Dispose();
 
             checkCharacterInText = bCheckCharText;
             checkCharacter = bCheckChar;
