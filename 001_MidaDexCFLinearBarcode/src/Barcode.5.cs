@@ -244,6 +244,7 @@ namespace MidaDex.CF.LinearBarcode
 				{
 					// If parsing fails, the margin falls back to 2 cm.
 					leftMarginCM				= 2;
+					imagesValid					= false;
 					System.Diagnostics.Debug.Write("Error in leftMarginCM: " + exErr.ToString());
 				}
 			}

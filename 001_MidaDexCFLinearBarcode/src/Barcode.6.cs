@@ -901,7 +901,7 @@ namespace MidaDex.CF.LinearBarcode
 
             try
             {
-                textFont = new Font(Font.Name, fltResizedFont, captionFont.Style);
+                textFont = new Font(Font.Name, fltResizedFont, Font.Style);
 
                 //we don't need to let an exception occur if the font they want is trimmed from the system
                 //we will simply assign a different font

@@ -548,7 +548,7 @@ namespace MidaDex.CF.LinearBarcode
 
 				tempWidth1 = ( UPC_HR_TextPosition.ThirdCharacterEnd - UPC_HR_TextPosition.ThirdCharacterStart );
 				tempWidth2 = tempWidth1;
-				tempWidth2 = ( tempWidth2 - grfx.MeasureString( TextToDraw.Substring(1, 5), textFont ).Width ) / 2F + UPC_HR_TextPosition.ThirdCharacterStart;
+				tempWidth2 = ( tempWidth2 - grfx.MeasureString( TextToDraw.Substring(6, 5), textFont ).Width ) / 2F + UPC_HR_TextPosition.ThirdCharacterStart;
 				hrFormatRect = new RectangleF( tempWidth2, yLoc, tempWidth1, HRTextFontHeight );
 				grfx.DrawString( TextToDraw.Substring(6, 5), textFont, solidBrush, hrFormatRect );
 
@@ -643,7 +643,7 @@ namespace MidaDex.CF.LinearBarcode
 
 				tempWidth1 = ( UPC_HR_TextPosition.ThirdCharacterEnd - UPC_HR_TextPosition.ThirdCharacterStart );
 				tempWidth2 = tempWidth1;
-				tempWidth2 = ( tempWidth2 - grfx.MeasureString( TextToDraw.Substring(1, 6), textFont ).Width ) / 2F + UPC_HR_TextPosition.ThirdCharacterStart;
+				tempWidth2 = ( tempWidth2 - grfx.MeasureString( TextToDraw.Substring(7, 6), textFont ).Width ) / 2F + UPC_HR_TextPosition.ThirdCharacterStart;
 				hrFormatRect = new RectangleF( tempWidth2, yLoc, tempWidth1, HRTextFontHeight );
 				grfx.DrawString( TextToDraw.Substring(7, 6), textFont, solidBrush, hrFormatRect );
 
