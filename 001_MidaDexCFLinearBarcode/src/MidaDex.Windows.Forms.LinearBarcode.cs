@@ -351,6 +351,8 @@ namespace MidaDex.CF.LinearBarcode
 								}
 								break;
 							case Code128CharacterSets.C:
+								// Code A, then each control code's set A value (64 to 95) as a digit
+								// pair, then Code C (99).
 								if (i < UserData.Length && code128[i] < ASCII_SPACE_CHARACTER)
 								{
 									UserDataEncoded.Append('É');
