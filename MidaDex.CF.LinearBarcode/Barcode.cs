@@ -1,10 +1,10 @@
 using System;
-using System. Drawing;
-using System. Windows. Forms;
-using System. Text;
-using System. Runtime. InteropServices;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Text;
+using System.Runtime.InteropServices;
 
-namespace MidaDex. CF. LinearBarcode {
+namespace MidaDex.CF.LinearBarcode {
 public partial class Barcode : Control {
     #region Property Enumerations
 
