@@ -14,56 +14,54 @@ namespace MidaDex.CF.LinearBarcode
                 // bar, space, and always sums to 9: "131112" for "0" is 1+3+1+1+1+2 = 9. Row order
                 // is the Code 93 value order 0 to 46 that the standard's check characters use, so
                 // inserting or reordering rows shifts every value after it. The shift keys "_1" to
-                // "_4" are two characters long so they never match a single data character. new
-                // string(...ToCharArray()) makes a copy with the same value, so comparing with ==
-                // or Equals gives the same result as the literal.
-                this.set93 = new string[47, 2] {{new string("0".ToCharArray()), new string("131112".ToCharArray())},
-                {new string("1".ToCharArray()), new string("111213".ToCharArray())},
-                {new string("2".ToCharArray()), new string("111312".ToCharArray())},
-                {new string("3".ToCharArray()), new string("111411".ToCharArray())},
-                {new string("4".ToCharArray()), new string("121113".ToCharArray())},
-                {new string("5".ToCharArray()), new string("121212".ToCharArray())},
-                {new string("6".ToCharArray()), new string("121311".ToCharArray())},
-                {new string("7".ToCharArray()), new string("111114".ToCharArray())},
-                {new string("8".ToCharArray()), new string("131211".ToCharArray())},
-                {new string("9".ToCharArray()), new string("141111".ToCharArray())},
-                {new string("A".ToCharArray()), new string("211113".ToCharArray())},
-                {new string("B".ToCharArray()), new string("211212".ToCharArray())},
-                {new string("C".ToCharArray()), new string("211311".ToCharArray())},
-                {new string("D".ToCharArray()), new string("221112".ToCharArray())},
-                {new string("E".ToCharArray()), new string("221211".ToCharArray())},
-                {new string("F".ToCharArray()), new string("231111".ToCharArray())},
-                {new string("G".ToCharArray()), new string("112113".ToCharArray())},
-                {new string("H".ToCharArray()), new string("112212".ToCharArray())},
-                {new string("I".ToCharArray()), new string("112311".ToCharArray())},
-                {new string("J".ToCharArray()), new string("122112".ToCharArray())},
-                {new string("K".ToCharArray()), new string("132111".ToCharArray())},
-                {new string("L".ToCharArray()), new string("111123".ToCharArray())},
-                {new string("M".ToCharArray()), new string("111222".ToCharArray())},
-                {new string("N".ToCharArray()), new string("111321".ToCharArray())},
-                {new string("O".ToCharArray()), new string("121122".ToCharArray())},
-                {new string("P".ToCharArray()), new string("131121".ToCharArray())},
-                {new string("Q".ToCharArray()), new string("212112".ToCharArray())},
-                {new string("R".ToCharArray()), new string("212211".ToCharArray())},
-                {new string("S".ToCharArray()), new string("211122".ToCharArray())},
-                {new string("T".ToCharArray()), new string("211221".ToCharArray())},
-                {new string("U".ToCharArray()), new string("221121".ToCharArray())},
-                {new string("V".ToCharArray()), new string("222111".ToCharArray())},
-                {new string("W".ToCharArray()), new string("112122".ToCharArray())},
-                {new string("X".ToCharArray()), new string("112221".ToCharArray())},
-                {new string("Y".ToCharArray()), new string("122121".ToCharArray())},
-                {new string("Z".ToCharArray()), new string("123111".ToCharArray())},
-                {new string("-".ToCharArray()), new string("121131".ToCharArray())},
-                {new string(".".ToCharArray()), new string("311112".ToCharArray())},
-                {new string(" ".ToCharArray()), new string("311211".ToCharArray())},
-                {new string("$".ToCharArray()), new string("321111".ToCharArray())},
-                {new string("/".ToCharArray()), new string("112131".ToCharArray())},
-                {new string("+".ToCharArray()), new string("113121".ToCharArray())},
-                {new string("%".ToCharArray()), new string("211131".ToCharArray())},
-                {new string("_1".ToCharArray()), new string("121221".ToCharArray())},
-                {new string("_2".ToCharArray()), new string("312111".ToCharArray())},
-                {new string("_3".ToCharArray()), new string("311121".ToCharArray())},
-                {new string("_4".ToCharArray()), new string("122211".ToCharArray())}};
+                // "_4" are two characters long so they never match a single data character.
+                this.set93 = new string[47, 2] {{"0", "131112"},
+                {"1", "111213"},
+                {"2", "111312"},
+                {"3", "111411"},
+                {"4", "121113"},
+                {"5", "121212"},
+                {"6", "121311"},
+                {"7", "111114"},
+                {"8", "131211"},
+                {"9", "141111"},
+                {"A", "211113"},
+                {"B", "211212"},
+                {"C", "211311"},
+                {"D", "221112"},
+                {"E", "221211"},
+                {"F", "231111"},
+                {"G", "112113"},
+                {"H", "112212"},
+                {"I", "112311"},
+                {"J", "122112"},
+                {"K", "132111"},
+                {"L", "111123"},
+                {"M", "111222"},
+                {"N", "111321"},
+                {"O", "121122"},
+                {"P", "131121"},
+                {"Q", "212112"},
+                {"R", "212211"},
+                {"S", "211122"},
+                {"T", "211221"},
+                {"U", "221121"},
+                {"V", "222111"},
+                {"W", "112122"},
+                {"X", "112221"},
+                {"Y", "122121"},
+                {"Z", "123111"},
+                {"-", "121131"},
+                {".", "311112"},
+                {" ", "311211"},
+                {"$", "321111"},
+                {"/", "112131"},
+                {"+", "113121"},
+                {"%", "211131"},
+                {"_1", "121221"},
+                {"_2", "312111"},
+                {"_3", "311121"},
+                {"_4", "122211"}};
 
 
                 // Indexed by ASCII code 0 to 127: set93Ext[65] is "A" and set93Ext[97] is "_4A". A
@@ -135,16 +133,16 @@ namespace MidaDex.CF.LinearBarcode
                 // even.
                 this.set25 = new string[10, 2] 
 	            {
-		            {new string("0".ToCharArray()),		new string("nnwwn".ToCharArray())},	//0
-		            {new string("1".ToCharArray()),		new string("wnnnw".ToCharArray())},	//1
-		            {new string("2".ToCharArray()),		new string("nwnnw".ToCharArray())},	//2
-		            {new string("3".ToCharArray()),		new string("wwnnn".ToCharArray())},	//3
-		            {new string("4".ToCharArray()),		new string("nnwnw".ToCharArray())},	//4
-		            {new string("5".ToCharArray()),		new string("wnwnn".ToCharArray())},	//5
-		            {new string("6".ToCharArray()),		new string("nwwnn".ToCharArray())},	//6
-		            {new string("7".ToCharArray()),		new string("nnnww".ToCharArray())},	//7
-		            {new string("8".ToCharArray()),		new string("wnnwn".ToCharArray())},	//8
-		            {new string("9".ToCharArray()),		new string("nwnwn".ToCharArray())}	//9
+		            {"0",		"nnwwn"},	//0
+		            {"1",		"wnnnw"},	//1
+		            {"2",		"nwnnw"},	//2
+		            {"3",		"wwnnn"},	//3
+		            {"4",		"nnwnw"},	//4
+		            {"5",		"wnwnn"},	//5
+		            {"6",		"nwwnn"},	//6
+		            {"7",		"nnnww"},	//7
+		            {"8",		"wnnwn"},	//8
+		            {"9",		"nwnwn"}	//9
 	            };
 
                 // Same release list as the other setups, without set25.
@@ -186,17 +184,17 @@ namespace MidaDex.CF.LinearBarcode
                 // the standard check digits, with "-" as 10.
                 this.set11 = new string[11, 2] 
 	            {
-		            {new string("0".ToCharArray()),		new string("nnnnw".ToCharArray())},	//0
-		            {new string("1".ToCharArray()),		new string("wnnnw".ToCharArray())},	//1
-		            {new string("2".ToCharArray()),		new string("nwnnw".ToCharArray())},	//2
-		            {new string("3".ToCharArray()),		new string("wwnnn".ToCharArray())},	//3
-		            {new string("4".ToCharArray()),		new string("nnwnw".ToCharArray())},	//4
-		            {new string("5".ToCharArray()),		new string("wnwnn".ToCharArray())},	//5
-		            {new string("6".ToCharArray()),		new string("nwwnn".ToCharArray())},	//6
-		            {new string("7".ToCharArray()),		new string("nnnww".ToCharArray())},	//7
-		            {new string("8".ToCharArray()),		new string("wnnwn".ToCharArray())},	//8
-		            {new string("9".ToCharArray()),		new string("wnnnn".ToCharArray())},	//9
-		            {new string("-".ToCharArray()),		new string("nnwnn".ToCharArray())} //-
+		            {"0",		"nnnnw"},	//0
+		            {"1",		"wnnnw"},	//1
+		            {"2",		"nwnnw"},	//2
+		            {"3",		"wwnnn"},	//3
+		            {"4",		"nnwnw"},	//4
+		            {"5",		"wnwnn"},	//5
+		            {"6",		"nwwnn"},	//6
+		            {"7",		"nnnww"},	//7
+		            {"8",		"wnnwn"},	//8
+		            {"9",		"wnnnn"},	//9
+		            {"-",		"nnwnn"} //-
 	            };
 
                 // Same release list as the other setups, without set11.
@@ -237,26 +235,26 @@ namespace MidaDex.CF.LinearBarcode
                 // characters are wider. A to D are Codabar's start and stop characters.
                 this.setCODABAR = new string[20, 2] 
 	            {
-		            {new string("0".ToCharArray()),		new string("nnnnnww".ToCharArray())}, //0
-		            {new string("1".ToCharArray()),		new string("nnnnwwn".ToCharArray())}, //1
-		            {new string("2".ToCharArray()),		new string("nnnwnnw".ToCharArray())}, //2
-		            {new string("3".ToCharArray()),		new string("wwnnnnn".ToCharArray())}, //3
-		            {new string("4".ToCharArray()),		new string("nnwnnwn".ToCharArray())}, //4
-		            {new string("5".ToCharArray()),		new string("wnnnnwn".ToCharArray())}, //5
-		            {new string("6".ToCharArray()),		new string("nwnnnnw".ToCharArray())}, //6
-		            {new string("7".ToCharArray()),		new string("nwnnwnn".ToCharArray())}, //7
-		            {new string("8".ToCharArray()),		new string("nwwnnnn".ToCharArray())}, //8
-		            {new string("9".ToCharArray()),		new string("wnnwnnn".ToCharArray())}, //9
-		            {new string("-".ToCharArray()),		new string("nnnwwnn".ToCharArray())}, //-
-		            {new string("$".ToCharArray()),		new string("nnwwnnn".ToCharArray())}, //$
-		            {new string(":".ToCharArray()),		new string("wnnnwnw".ToCharArray())}, //:
-		            {new string("/".ToCharArray()),		new string("wnwnnnw".ToCharArray())}, //"/"
-		            {new string(".".ToCharArray()),		new string("wnwnwnn".ToCharArray())}, //.
-		            {new string("+".ToCharArray()),		new string("nnwnwnw".ToCharArray())}, //+
-		            {new string("A".ToCharArray()),		new string("nnwwnwn".ToCharArray())}, //A
-		            {new string("B".ToCharArray()),		new string("nwnwnnw".ToCharArray())}, //B
-		            {new string("C".ToCharArray()),		new string("nnnwnww".ToCharArray())}, //C
-		            {new string("D".ToCharArray()),		new string("nnnwwwn".ToCharArray())} //D
+		            {"0",		"nnnnnww"}, //0
+		            {"1",		"nnnnwwn"}, //1
+		            {"2",		"nnnwnnw"}, //2
+		            {"3",		"wwnnnnn"}, //3
+		            {"4",		"nnwnnwn"}, //4
+		            {"5",		"wnnnnwn"}, //5
+		            {"6",		"nwnnnnw"}, //6
+		            {"7",		"nwnnwnn"}, //7
+		            {"8",		"nwwnnnn"}, //8
+		            {"9",		"wnnwnnn"}, //9
+		            {"-",		"nnnwwnn"}, //-
+		            {"$",		"nnwwnnn"}, //$
+		            {":",		"wnnnwnw"}, //:
+		            {"/",		"wnwnnnw"}, //"/"
+		            {".",		"wnwnwnn"}, //.
+		            {"+",		"nnwnwnw"}, //+
+		            {"A",		"nnwwnwn"}, //A
+		            {"B",		"nwnwnnw"}, //B
+		            {"C",		"nnnwnww"}, //C
+		            {"D",		"nnnwwwn"} //D
 	            };
 
                 // Same release list as the other setups, without setCODABAR.
@@ -297,16 +295,16 @@ namespace MidaDex.CF.LinearBarcode
                 // digit has the same width.
                 this.setMSI = new string[10, 2] 
 	            {
-		            {new string("0".ToCharArray()),		new string("nwnwnwnw".ToCharArray())},	//0
-		            {new string("1".ToCharArray()),		new string("nwnwnwwn".ToCharArray())},	//1
-		            {new string("2".ToCharArray()),		new string("nwnwwnnw".ToCharArray())},	//2
-		            {new string("3".ToCharArray()),		new string("nwnwwnwn".ToCharArray())},	//3
-		            {new string("4".ToCharArray()),		new string("nwwnnwnw".ToCharArray())},	//4
-		            {new string("5".ToCharArray()),		new string("nwwnnwwn".ToCharArray())},	//5
-		            {new string("6".ToCharArray()),		new string("nwwnwnnw".ToCharArray())},	//6
-		            {new string("7".ToCharArray()),		new string("nwwnwnwn".ToCharArray())},	//7
-		            {new string("8".ToCharArray()),		new string("wnnwnwnw".ToCharArray())},	//8
-		            {new string("9".ToCharArray()),		new string("wnnwnwwn".ToCharArray())}	//9
+		            {"0",		"nwnwnwnw"},	//0
+		            {"1",		"nwnwnwwn"},	//1
+		            {"2",		"nwnwwnnw"},	//2
+		            {"3",		"nwnwwnwn"},	//3
+		            {"4",		"nwwnnwnw"},	//4
+		            {"5",		"nwwnnwwn"},	//5
+		            {"6",		"nwwnwnnw"},	//6
+		            {"7",		"nwwnwnwn"},	//7
+		            {"8",		"wnnwnwnw"},	//8
+		            {"9",		"wnnwnwwn"}	//9
 	            };
 
                 // Same release list as the other setups, without setMSI.
@@ -347,16 +345,16 @@ namespace MidaDex.CF.LinearBarcode
                 // one table has to be mirrored in the other.
                 this.setPLANET = new string[10, 2] 
 	            {
-		            {new string("0".ToCharArray()),		new string("00111".ToCharArray())},	//0
-		            {new string("1".ToCharArray()),		new string("11100".ToCharArray())},	//1
-		            {new string("2".ToCharArray()),		new string("11010".ToCharArray())},	//2
-		            {new string("3".ToCharArray()),		new string("11001".ToCharArray())},	//3
-		            {new string("4".ToCharArray()),		new string("10110".ToCharArray())},	//4
-		            {new string("5".ToCharArray()),		new string("10101".ToCharArray())},	//5
-		            {new string("6".ToCharArray()),		new string("10011".ToCharArray())},	//6
-		            {new string("7".ToCharArray()),		new string("01110".ToCharArray())},	//7
-		            {new string("8".ToCharArray()),		new string("01101".ToCharArray())},	//8
-		            {new string("9".ToCharArray()),		new string("01011".ToCharArray())}	//9
+		            {"0",		"00111"},	//0
+		            {"1",		"11100"},	//1
+		            {"2",		"11010"},	//2
+		            {"3",		"11001"},	//3
+		            {"4",		"10110"},	//4
+		            {"5",		"10101"},	//5
+		            {"6",		"10011"},	//6
+		            {"7",		"01110"},	//7
+		            {"8",		"01101"},	//8
+		            {"9",		"01011"}	//9
 	            };
 
                 // Same release list as the other setups, without setPLANET.
@@ -397,16 +395,16 @@ namespace MidaDex.CF.LinearBarcode
                 // sum of its two tall positions: 8 is "10010" = 7+1, and 0 uses 7+4 = 11.
                 this.setPOSTNET = new string[10, 2] 
 	            {
-		            {new string("0".ToCharArray()),		new string("11000".ToCharArray())},	//0
-		            {new string("1".ToCharArray()),		new string("00011".ToCharArray())},	//1
-		            {new string("2".ToCharArray()),		new string("00101".ToCharArray())},	//2
-		            {new string("3".ToCharArray()),		new string("00110".ToCharArray())},	//3
-		            {new string("4".ToCharArray()),		new string("01001".ToCharArray())},	//4
-		            {new string("5".ToCharArray()),		new string("01010".ToCharArray())},	//5
-		            {new string("6".ToCharArray()),		new string("01100".ToCharArray())},	//6
-		            {new string("7".ToCharArray()),		new string("10001".ToCharArray())},	//7
-		            {new string("8".ToCharArray()),		new string("10010".ToCharArray())},	//8
-		            {new string("9".ToCharArray()),		new string("10100".ToCharArray())}	//9
+		            {"0",		"11000"},	//0
+		            {"1",		"00011"},	//1
+		            {"2",		"00101"},	//2
+		            {"3",		"00110"},	//3
+		            {"4",		"01001"},	//4
+		            {"5",		"01010"},	//5
+		            {"6",		"01100"},	//6
+		            {"7",		"10001"},	//7
+		            {"8",		"10010"},	//8
+		            {"9",		"10100"}	//9
 	            };
 
                 // Same release list as the other setups, without setPOSTNET.
