@@ -28,10 +28,7 @@ namespace MidaDex.CF.LinearBarcode
             setTELEPEN[13] = "nnnwnwwnn";
             setTELEPEN[14] = "nwnnnwwnn";
             setTELEPEN[15] = "nnnnnnnnwnw";
-            // Index 16 is never written by a literal. The table is only complete while
-            // TELEPEN_DLE_CHAR equals 16; any other value leaves slot 16 null and overwrites a
-            // different entry.
-            setTELEPEN[TELEPEN_DLE_CHAR] = "wnwnnnwnn";
+            setTELEPEN[16] = "wnwnnnwnn";
             setTELEPEN[17] = "nnwnwww";
             setTELEPEN[18] = "wwwww";
             setTELEPEN[19] = "nnnnwnnnwnn";
@@ -47,9 +44,7 @@ namespace MidaDex.CF.LinearBarcode
             setTELEPEN[29] = "nnnwnnnww";
             setTELEPEN[30] = "nwnnnnnww";
             setTELEPEN[31] = "nnnnnnnnnnwnn";
-            // Fills slot 32 through ASCII_SPACE_CHARACTER, so that constant must stay 32 for this
-            // table to be complete.
-            setTELEPEN[ASCII_SPACE_CHARACTER] = "wnwnwwn";
+            setTELEPEN[32] = "wnwnwwn";
             setTELEPEN[33] = "nnwnwnnnw";
             setTELEPEN[34] = "wwwnnnw";
             setTELEPEN[35] = "nnnnwnwwn";
@@ -87,9 +82,7 @@ namespace MidaDex.CF.LinearBarcode
             setTELEPEN[67] = "nnnnwnwnnnn";
             setTELEPEN[68] = "wnnnwnww";
             setTELEPEN[69] = "nnwwwnnnn";
-            // DEFAULT_HEIGHT is the only write to slot 70. Changing that height constant would
-            // leave slot 70 null and silently replace another character's pattern.
-            setTELEPEN[DEFAULT_HEIGHT] = "nwnwwnnnn";
+            setTELEPEN[70] = "nwnwwnnnn";
             setTELEPEN[71] = "nnnnnnwnww";
             setTELEPEN[72] = "wnwwww";
             setTELEPEN[73] = "nnwnnnwnnnn";
@@ -192,9 +185,7 @@ namespace MidaDex.CF.LinearBarcode
             c[0] = (char)15;
             setCompressedTELEPEN[15] = new string(c);
             c[0] = (char)16;
-            // Same constant dependency as the pattern table; this only fills slot 16 while
-            // TELEPEN_DLE_CHAR is 16.
-            setCompressedTELEPEN[TELEPEN_DLE_CHAR] = new string(c);
+            setCompressedTELEPEN[16] = new string(c);
             // A single digit followed by 'X' takes value digit + 17, for example "5X" is 22 and
             // "9X" is 26.
             setCompressedTELEPEN[17] = "0X";
@@ -214,9 +205,7 @@ namespace MidaDex.CF.LinearBarcode
             setCompressedTELEPEN[29] = "02";
             setCompressedTELEPEN[30] = "03";
             setCompressedTELEPEN[31] = "04";
-            // Slot 32 via ASCII_SPACE_CHARACTER holds "05", which fits the offset only while that
-            // constant is 32.
-            setCompressedTELEPEN[ASCII_SPACE_CHARACTER] = "05";
+            setCompressedTELEPEN[32] = "05";
             setCompressedTELEPEN[33] = "06";
             setCompressedTELEPEN[34] = "07";
             setCompressedTELEPEN[35] = "08";
@@ -254,9 +243,7 @@ namespace MidaDex.CF.LinearBarcode
             setCompressedTELEPEN[67] = "40";
             setCompressedTELEPEN[68] = "41";
             setCompressedTELEPEN[69] = "42";
-            // Slot 70 via DEFAULT_HEIGHT holds "43" (43 + 27 = 70), so this entry depends on that
-            // height constant staying 70.
-            setCompressedTELEPEN[DEFAULT_HEIGHT] = "43";
+            setCompressedTELEPEN[70] = "43";
             setCompressedTELEPEN[71] = "44";
             setCompressedTELEPEN[72] = "45";
             setCompressedTELEPEN[73] = "46";
