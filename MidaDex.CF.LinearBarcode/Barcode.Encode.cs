@@ -111,7 +111,6 @@ namespace MidaDex.CF.LinearBarcode
 		/// </summary>
 		private void EncodeDataForBarcoding(StringBuilder UserCheckDigit, StringBuilder UserStartChar, StringBuilder UserStopChar, StringBuilder UserDataEncoded)
 		{
-			bool barValid = true;
 			if (UserData != "")
 			{
 				switch (enuSymbology)
@@ -212,7 +211,7 @@ namespace MidaDex.CF.LinearBarcode
 			{
 				if (checkCharacterInText && enuSymbology != Symbologies.Code128 && enuSymbology != Symbologies.Telepen)
 					UserHRText.Append(UserCheckDigit.ToString());
-				else if (enuSymbology == Symbologies.Telepen && checkCharacterInText == barValid & checkCharacter == barValid)
+				else if (enuSymbology == Symbologies.Telepen && checkCharacterInText && checkCharacter)
 					UserHRText.Append(UserCheckDigit.ToString());
 			}
 		}
@@ -274,7 +273,6 @@ namespace MidaDex.CF.LinearBarcode
 				/* Calculate the C Checksum digit */
 				int intMultiplier = 1;
 				int intTotal = 0;
-				intMultiplier = 1;
 				// C weights run 1 to 10 from the rightmost character, then repeat. For "123": 3*1
 				// + 2*2 + 1*3 = 10, and 10 % 11 = 10.
 				for (int i = UserDataEncoded.Length-1; i >= 0; i--)
@@ -291,7 +289,6 @@ namespace MidaDex.CF.LinearBarcode
 				{
 					/* Calculate the K checksum */
 					intMultiplier = 2;
-					intTotal = intTotal;
 					// The K total begins with the C value already reduced mod 11. Weights start at
 					// 2, reach 9, then cycle 1 to 9.
 					for (int i = UserDataEncoded.Length-1; i >= 0; i--)
@@ -464,7 +461,6 @@ namespace MidaDex.CF.LinearBarcode
 					}  
 				}
 
-				char[] UserString = UserData.ToCharArray();
 				for (int i = 1; i <= UserData.Length; i++)
 				{
 					// A function character in any of the last two positions is not turned into Ê.
@@ -765,7 +761,7 @@ namespace MidaDex.CF.LinearBarcode
 		/// </summary>
 		private void EncodeCode39(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
 		{
-			char[] code39 = this.UserData.ToString().ToCharArray();
+			char[] code39 = this.UserData.ToCharArray();
 			for (int i = 0; i <= this.UserData.Length-1; i++)
 			{
 				if (code39[i] < 127)
@@ -841,7 +837,7 @@ namespace MidaDex.CF.LinearBarcode
 		/// </summary>
 		private void EncodeCode93(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
 		{
-			char[] code93 = UserData.ToString().ToCharArray();
+			char[] code93 = UserData.ToCharArray();
 			for (int i = 0; i <= UserData.Length-1; i++)
 			{
 				if (char.IsUpper(code93[i]))

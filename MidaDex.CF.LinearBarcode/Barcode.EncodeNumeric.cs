@@ -362,8 +362,7 @@ namespace MidaDex.CF.LinearBarcode
             // is non-zero, later pairs are copied uncompressed.
             if (telepenIsAllNumeric)
             {
-                string telepenData = "";
-                telepenData = UserData;
+                string telepenData = UserData;
 
                 //convert into an array of characters
                 char[] convertedTelepenData = telepenData.ToCharArray();

@@ -1191,7 +1191,6 @@ namespace MidaDex.CF.LinearBarcode
             completeCharacterSet = null;
             EncodedUserData = null;
             UserHRText = null;
-            EncodedUserData = null;
 
 			this.ClearTableValues();
 			
@@ -1328,7 +1327,6 @@ namespace MidaDex.CF.LinearBarcode
             completeCharacterSet = null;
             EncodedUserData = null;
             UserHRText = null;
-            EncodedUserData = null;
 
 			this.ClearTableValues();
 			
