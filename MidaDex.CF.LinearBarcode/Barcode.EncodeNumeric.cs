@@ -894,9 +894,9 @@ namespace MidaDex.CF.LinearBarcode
             float fltResizedFont;
 
             //this also sets the fontheight property
-            fltScale = (float)Font.Size / (float)72;
+            fltScale = Font.Size / 72;
             //Resize Font for Printer if used and handle this error
-            fltResizedFont = fltScale * (float)fltResolution;
+            fltResizedFont = fltScale * fltResolution;
 
             try
             {

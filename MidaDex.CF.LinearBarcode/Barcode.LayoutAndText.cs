@@ -253,7 +253,7 @@ namespace MidaDex.CF.LinearBarcode
 					for(int letterCount = 0; letterCount <= userDataEncoded.Length - 1; letterCount++ )
 					{
 
-						int chrAsNum = (int)values[letterCount] ;
+						int chrAsNum = values[letterCount];
 						// A char is never negative, so this check only screens out values above
 						// 127, which setTELEPEN does not cover.
 						if( chrAsNum >= 0 && chrAsNum <= 127)
@@ -324,7 +324,7 @@ namespace MidaDex.CF.LinearBarcode
 				float AddOn = 0.0F;
 				float FirstCharWidth = 0.0F;
 				UPC_HR_TextPosition.FirstCharacterStart = leftMarginPixels;
-				FirstCharWidth = MeasureStringOnPageUnits( lclGrfx, lclFont, TextToCheck.ToString().Substring(0, 1) );
+				FirstCharWidth = MeasureStringOnPageUnits( lclGrfx, lclFont, TextToCheck.Substring(0, 1) );
 				// Worked UPC-A layout with X = 2, left margin 10 and a first digit 8 wide: the
 				// second group runs 24 to 108, the third 118 to 202, and the fourth digit starts
 				// at 210. Each group spans 42X.
@@ -359,7 +359,7 @@ namespace MidaDex.CF.LinearBarcode
 				float AddOn = 0.0F;
 				float FirstCharWidth = 0.0F;
 				UPC_HR_TextPosition.FirstCharacterStart = leftMarginPixels;
-				FirstCharWidth = MeasureStringOnPageUnits( lclGrfx, lclFont, TextToCheck.ToString().Substring(0, 1) );
+				FirstCharWidth = MeasureStringOnPageUnits( lclGrfx, lclFont, TextToCheck.Substring(0, 1) );
 				NextCharacterLocation = leftMarginPixels + FirstCharWidth + ( 4 * XDimensionPixels );
 				UPC_HR_TextPosition.SecondCharacterStart = NextCharacterLocation;
 				NextCharacterLocation += 43 * XDimensionPixels;
@@ -407,7 +407,7 @@ namespace MidaDex.CF.LinearBarcode
 				float AddOn = 0.0F;
 				float FirstCharWidth = 0.0F;
 				UPC_HR_TextPosition.FirstCharacterStart = leftMarginPixels;
-				FirstCharWidth = MeasureStringOnPageUnits( lclGrfx, lclFont, TextToCheck.ToString().Substring(0, 1) );
+				FirstCharWidth = MeasureStringOnPageUnits( lclGrfx, lclFont, TextToCheck.Substring(0, 1) );
 				NextCharacterLocation = leftMarginPixels + FirstCharWidth + ( 4 * XDimensionPixels );
 				UPC_HR_TextPosition.SecondCharacterStart = NextCharacterLocation;
 				NextCharacterLocation += 42 * XDimensionPixels;
@@ -466,7 +466,7 @@ namespace MidaDex.CF.LinearBarcode
 			int theCharID = -1;
 			try
 			{
-				for (int i = 0; i < (int)table.Length; i++)
+				for (int i = 0; i < table.Length; i++)
 				{
 					if (CharacterToFind.CompareTo(table[i]) == 0)
 					{

@@ -305,7 +305,7 @@ namespace MidaDex.CF.LinearBarcode
 			set
 			{
 				System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
-				double doubTextMargin = (double)hrMargin;
+				double doubTextMargin = hrMargin;
 				try
 				{
 					// An empty string leaves the margin unchanged. A lone "." sets it to 0 so that
@@ -1223,7 +1223,7 @@ namespace MidaDex.CF.LinearBarcode
 					this.checkCharacterInText = true;
 			}
 
-			float PixelResolution = resolution / (float)2.54;
+			float PixelResolution = resolution / 2.54F;
 
 			this.calculateSizesPixels(PixelResolution);
 
@@ -1237,7 +1237,7 @@ namespace MidaDex.CF.LinearBarcode
 			// before the real image size is known.
 			Graphics grfx = null;
 			Bitmap bmp1 = new Bitmap(1, 1);
-			grfx = System.Drawing.Graphics.FromImage(bmp1 as System.Drawing.Image);
+			grfx = System.Drawing.Graphics.FromImage(bmp1);
 
 			// Fonts are sized from the chosen resolution, not the screen DPI, so text scales with
 			// the bitmap.
@@ -1257,7 +1257,7 @@ namespace MidaDex.CF.LinearBarcode
 
 			// The measured width and height are truncated to whole pixels for the bitmap size.
 			bmpPicture = new Bitmap((int)(BarcodeHeightWidth.Width), (int)(BarcodeHeightWidth.Height));
-			grfx = System.Drawing.Graphics.FromImage(bmpPicture as System.Drawing.Image);
+			grfx = System.Drawing.Graphics.FromImage(bmpPicture);
 
 			//Clear control area with background color //
 			if(Color.Transparent != this.BackColor)
@@ -1407,10 +1407,10 @@ namespace MidaDex.CF.LinearBarcode
 				case Symbologies.Interleaved25:
 					// The Interleaved 2 of 5 start and stop use the same characters as the Code
 					// 128 set A and set B starts.
-					StartChar = (Char)'Ë';		//Barcode start character for 2 of 5, uses CharSet A
+					StartChar = 'Ë';		//Barcode start character for 2 of 5, uses CharSet A
 					UserStartChar.Append(StartChar);
 					
-					StartChar = (Char)'Ì';		//Barcode stop character for 2 of 5, uses CharSet A
+					StartChar = 'Ì';		//Barcode stop character for 2 of 5, uses CharSet A
 					UserStopChar.Append(StartChar);
 					break;
 
@@ -1451,16 +1451,16 @@ namespace MidaDex.CF.LinearBarcode
 
 				case Symbologies.Code128:
 					if(Code128CharacterSets.A == this.Code128Sets)
-						StartChar			= (Char)'Ë';
+						StartChar			= 'Ë';
 					else if(Code128CharacterSets.B == this.Code128Sets || Code128CharacterSets.Auto == this.Code128Sets)
-						StartChar			= (Char)'Ì';
+						StartChar			= 'Ì';
 					else if(Code128CharacterSets.C == this.Code128Sets)
-						StartChar			= (Char)'Í';
+						StartChar			= 'Í';
 
 					UserStartChar.Append(StartChar);
 
 					// Every Code 128 set shares the same stop character.
-					StartChar	= (Char)'Î';
+					StartChar	= 'Î';
 					UserStopChar.Append(StartChar);
 				
 					break;
