@@ -538,9 +538,9 @@ namespace MidaDex.CF.LinearBarcode
 									// ~nnn encodes the ASCII control character nnn
 									if (Convert.ToInt32(UserData.Substring(i, 3)) > 0 && Convert.ToInt32(UserData.Substring(i, 3)) < 32)
 									{
-										int intTelepen = Convert.ToInt32(UserData.Substring(i, 3));
+										int controlCode = Convert.ToInt32(UserData.Substring(i, 3));
 										UserDataEncoded.Append('É');
-										UserDataEncoded.Append((char)(intTelepen + 96));
+										UserDataEncoded.Append((char)(controlCode + 96));
 										UserDataEncoded.Append('È');
 										
 										i += 3; // skip the three digits
@@ -699,12 +699,12 @@ namespace MidaDex.CF.LinearBarcode
 				if (Code128Sets == Code128CharacterSets.Auto)
 					mySet128 = set128B;
 				
-				char[] userDataStuff = UserDataEncoded.ToString().ToCharArray();
+				char[] encodedChars = UserDataEncoded.ToString().ToCharArray();
 				for (int i = 0; i <= UserDataEncoded.Length-1; i++)
 				{
 					string strchar = UserDataEncoded.ToString().Substring(i, 1);
 					int intNum = 0;
-					if (char.IsLower(userDataStuff[i]) && Code128Sets == Code128CharacterSets.A)
+					if (char.IsLower(encodedChars[i]) && Code128Sets == Code128CharacterSets.A)
 						intNum = findChar(mySet128, strchar.ToUpper());
 					else
 						intNum = findChar(mySet128, UserDataEncoded.ToString().Substring(i, 1));
@@ -731,24 +731,24 @@ namespace MidaDex.CF.LinearBarcode
 			if (checkCharacter && UserDataEncoded.ToString() != "")
 			{
 				/* intChecksum % 103 result is checksum index value */
-				int intEANChecksum = 0;
+				int intCheckValue = 0;
 				// Weighted total mod 103. For example, a total of 300 gives 300 % 103 = 94.
-				intEANChecksum = intChecksum % 103;
+				intCheckValue = intChecksum % 103;
 				if (Code128Sets != Code128CharacterSets.C)
 				{
-					string strch128 = set128B[intEANChecksum];
+					string strch128 = set128B[intCheckValue];
 					UserCheckDigit.Append(strch128);
 				}
 				else
 				{
 					// In set C the check value is mapped like a data pair: below 95 adds 32, and
 					// 95 and up adds 100.
-					if (intEANChecksum < 95 && intEANChecksum >= 0)
-						intEANChecksum += ASCII_SPACE_CHARACTER;
-					else if (intEANChecksum > 94)
-						intEANChecksum += 100;
-					char intEANC = (char)intEANChecksum;
-					UserCheckDigit.Append(intEANC.ToString());
+					if (intCheckValue < 95 && intCheckValue >= 0)
+						intCheckValue += ASCII_SPACE_CHARACTER;
+					else if (intCheckValue > 94)
+						intCheckValue += 100;
+					char checkChar = (char)intCheckValue;
+					UserCheckDigit.Append(checkChar.ToString());
 
 				}
 			}
@@ -800,18 +800,18 @@ namespace MidaDex.CF.LinearBarcode
 		/// </summary>
 		private void EncodeCode39EXT(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
 		{
-			char [] code39AXTS = UserData.ToCharArray();
+			char [] code39Ext = UserData.ToCharArray();
 			for (int i=0; i<UserData.Length; i++)
 			{
 				/* Encode the string */
-				int m = code39AXTS[i];
+				int m = code39Ext[i];
 				if (m <= 128)
 				{
 					UserDataEncoded.Append(set39Ext[m]);
-					if (code39AXTS[i] < ASCII_SPACE_CHARACTER && code39AXTS[i] >= 0)
+					if (code39Ext[i] < ASCII_SPACE_CHARACTER && code39Ext[i] >= 0)
 					{		
 						// Control codes add no text except CR and tab, which show as a space.
-						if (code39AXTS[i] == '\r' || code39AXTS[i] == '\t')
+						if (code39Ext[i] == '\r' || code39Ext[i] == '\t')
 							UserHRText.Append(" ");
 					}
 					else
@@ -942,34 +942,34 @@ namespace MidaDex.CF.LinearBarcode
 				int intMultiplier = 1;
 				int intTotalC = 0;
 				int intTotalK = 0;
-				int intS43 = 0;
-				string s43Ch;
+				int intValue = 0;
+				string strExtChars;
 				code93EXTS = this.UserData.ToCharArray();
 				for (i=this.UserData.Length-1; i>=0; i--)
 				{
 					intNum = code93EXTS[i];
 					if (intNum <= 128)
 					{
-						s43Ch = set93Ext[intNum];
+						strExtChars = set93Ext[intNum];
 						// A three-character entry is a two-character shift plus one character. The
 						// character takes weight m and the shift the next weight in the cycle.
-						if (s43Ch.Length == 3)
+						if (strExtChars.Length == 3)
 						{
-							intS43 = findChar(set93, s43Ch.Substring(2,1));
-							intTotalC += intS43 * intMultiplier;
+							intValue = findChar(set93, strExtChars.Substring(2,1));
+							intTotalC += intValue * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 21)
 								intMultiplier = 1;
-							intS43 = findChar(set93, s43Ch.Substring(0,2));
-							intTotalC += intS43 * intMultiplier;
+							intValue = findChar(set93, strExtChars.Substring(0,2));
+							intTotalC += intValue * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 21)
 								intMultiplier = 1;
 						}
 						else
 						{
-							intS43 = findChar(set93, s43Ch);
-							intTotalC += intS43 * intMultiplier;
+							intValue = findChar(set93, strExtChars);
+							intTotalC += intValue * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 21)
 								intMultiplier = 1;
@@ -989,23 +989,23 @@ namespace MidaDex.CF.LinearBarcode
 					intNum = code93EXTS[i];
 					if (intNum <= 128)
 					{
-						s43Ch = set93Ext[intNum];
-						if (s43Ch.Length == 3)
+						strExtChars = set93Ext[intNum];
+						if (strExtChars.Length == 3)
 						{
-							intS43 = findChar(set93, s43Ch.Substring(2,1));
-							intTotalK += intS43 * intMultiplier;
+							intValue = findChar(set93, strExtChars.Substring(2,1));
+							intTotalK += intValue * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 16)
 								intMultiplier = 1;
-							intS43 = findChar(set93, s43Ch.Substring(0,2));
-							intTotalK += intS43 * intMultiplier;
+							intValue = findChar(set93, strExtChars.Substring(0,2));
+							intTotalK += intValue * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 16)
 								intMultiplier = 1;
 						}
 						else
 						{
-							intTotalK += findChar(set93, s43Ch) * intMultiplier;
+							intTotalK += findChar(set93, strExtChars) * intMultiplier;
 							intMultiplier += 1;
 							if (intMultiplier == 16)
 								intMultiplier = 1;

@@ -228,7 +228,7 @@ namespace MidaDex.CF.LinearBarcode
                 string oddNumbers = "", evenNumbers = "";
                 double intSumOddNumbers = 0, intMultipliedOddSum = 0;
                 bool blnOddEven = false;
-                double oddNumberSum = 0;
+                double evenNumberSum = 0;
 
                 //this loop simply sets the odd and even positioned digits into variables, keeping their order
                 for (int i = UserDataEncoded.Length - 1; i >= 0; i--)
@@ -268,11 +268,11 @@ namespace MidaDex.CF.LinearBarcode
 
                 //foreach digit in the 'evenNumbers'
                 for (int i = 0; i <= evenNumbers.Length - 1; i++)
-                    //add the converted digit to the 'oddNumberSum' variable
-                    oddNumberSum = oddNumberSum + System.Convert.ToInt32(evenNumbers.Substring(i, 1));
+                    //add the converted digit to the 'evenNumberSum' variable
+                    evenNumberSum = evenNumberSum + System.Convert.ToInt32(evenNumbers.Substring(i, 1));
 
-                // `intSumOddNumbers` + `oddNumberSum` then modular 10
-                intMultipliedOddSum = intSumOddNumbers + oddNumberSum;
+                // `intSumOddNumbers` + `evenNumberSum` then modular 10
+                intMultipliedOddSum = intSumOddNumbers + evenNumberSum;
                 intMultipliedOddSum = intMultipliedOddSum % 10;
 
                 if (intMultipliedOddSum != 0)
@@ -358,7 +358,7 @@ namespace MidaDex.CF.LinearBarcode
 
             // Numeric mode works through the data in pairs. Any character up to DLE is copied as
             // it is. A lone final character gets a DLE prefix. Other pairs become one compressed
-            // character from setCompressedTELEPEN. blnOdd counts the DLE prefixes written; once it
+            // character from setCompressedTELEPEN. dleCount counts the DLE prefixes written; once it
             // is non-zero, later pairs are copied uncompressed.
             if (telepenIsAllNumeric)
             {
@@ -367,7 +367,7 @@ namespace MidaDex.CF.LinearBarcode
                 //convert into an array of characters
                 char[] convertedTelepenData = telepenData.ToCharArray();
 
-                int blnOdd = 0;
+                int dleCount = 0;
                 //for each character of the telepenData
                 for (int i = 0; i <= telepenData.Length - 1; i++)
                 {
@@ -393,13 +393,13 @@ namespace MidaDex.CF.LinearBarcode
                             UserDataEncoded.Append((char)TELEPEN_DLE_CHAR);
                             UserDataEncoded.Append(convertedTelepenData[i].ToString());
                             UserDataEncoded.Append(convertedTelepenData[i + 1].ToString());
-                            blnOdd++;
+                            dleCount++;
                             i++;
                         }
                         else
                         {
                             //if no DLE character has been added yet
-                            if (blnOdd < 1)
+                            if (dleCount < 1)
                             {
                                 //retrieve the compressed character for the pair of characters
                                 int charValue = findChar(setCompressedTELEPEN, telepenData.Substring(i, 2));
@@ -416,7 +416,7 @@ namespace MidaDex.CF.LinearBarcode
                     else
                     {
                         //if no DLE character has been added yet
-                        if (blnOdd < 1)
+                        if (dleCount < 1)
                         {
                             //retrieve the compressed character for the pair of characters
                             int charValue = findChar(setCompressedTELEPEN, telepenData.Substring(i, 2));

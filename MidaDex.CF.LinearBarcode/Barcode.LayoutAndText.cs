@@ -676,11 +676,11 @@ namespace MidaDex.CF.LinearBarcode
 			// at screen resolution. A 300 dpi target gives a ratio of 3.125, and (int)(16 × 3.125)
 			// = 50 points.
 			float dotsPerSize = ( 72.0F / tempFontSize );		// Calculate the amount of dots per point, in order to Twips/PixelX
-			float mtchedDPI = ( fltResolution / SCREEN_DPI );		// Calculate the ratio of the printer resolution to the screen resolution
+			float matchedDPI = ( fltResolution / SCREEN_DPI );		// Calculate the ratio of the printer resolution to the screen resolution
 			// Resolutions below SCREEN_DPI clamp to a ratio of 1, so the mark never shrinks below
 			// its screen size.
-			if( mtchedDPI < 1 ) mtchedDPI = 1;					// Make sure that there is only one ratio (not multiple)
-			float newDotsPerSize = (int)( ( SCREEN_DPI / dotsPerSize ) * mtchedDPI );	// Recalcuate the amount of dots per point (based on the screen resolution) (use a higher resolution), so as to make a match of the resolutions for the printing
+			if( matchedDPI < 1 ) matchedDPI = 1;					// Make sure that there is only one ratio (not multiple)
+			float newDotsPerSize = (int)( ( SCREEN_DPI / dotsPerSize ) * matchedDPI );	// Recalcuate the amount of dots per point (based on the screen resolution) (use a higher resolution), so as to make a match of the resolutions for the printing
 			demoTextFont = new Font( this.Font.Name, newDotsPerSize, FontStyle.Regular );
 			// Measurement of the text to determine the placement on the Page below "MeasureStringOnPageUnits" to use
 			float textWidth = grfx.MeasureString( demoMessage, demoTextFont ).Width;	// Measure the width of the text
@@ -703,16 +703,16 @@ namespace MidaDex.CF.LinearBarcode
 		{
 			// Brush for the graphics
 			Brush grfxBrush = new SolidBrush( BackColor );
-			float FirstCharWidth = 0.0F;
+			float xLoc = 0.0F;
 			// Left puts the caption at x 0, and Right aligns its right edge with the full barcode
 			// width. Center splits the leftover space evenly.
 			if( captionTopAlignment == StringAlignment.Center )
-				FirstCharWidth = ( BarcodeHeightWidth.Width - grfx.MeasureString( captionAbove, actualCaptionFont ).Width ) / 2;
+				xLoc = ( BarcodeHeightWidth.Width - grfx.MeasureString( captionAbove, actualCaptionFont ).Width ) / 2;
 			else if( captionTopAlignment == StringAlignment.Left )
-				FirstCharWidth = 0;
+				xLoc = 0;
 			else if( captionTopAlignment == StringAlignment.Right )
-				FirstCharWidth = BarcodeHeightWidth.Width - grfx.MeasureString( captionAbove, actualCaptionFont ).Width;
-			RectangleF layoutRectangle = new RectangleF( FirstCharWidth, topMarginPixels, BarcodeHeightWidth.Width, CaptionTextFontHeight );
+				xLoc = BarcodeHeightWidth.Width - grfx.MeasureString( captionAbove, actualCaptionFont ).Width;
+			RectangleF layoutRectangle = new RectangleF( xLoc, topMarginPixels, BarcodeHeightWidth.Width, CaptionTextFontHeight );
 			
 			((SolidBrush)grfxBrush).Color = captionTopColor;
 				

@@ -480,12 +480,12 @@ namespace MidaDex.CF.LinearBarcode
 			{
 				System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
 				double doubleNarrowToWideRatio = System.Convert.ToDouble(value, ci);
-				Single SImpediment = narrow2WideRatio;
+				Single previousRatio = narrow2WideRatio;
 				// A ratio of 1 or less would make wide bars no wider than narrow ones, so the
 				// previous ratio is kept.
 				if(1 >= doubleNarrowToWideRatio)
 				{
-					narrow2WideRatio		= SImpediment;
+					narrow2WideRatio		= previousRatio;
 				}
 				else
 				{
@@ -712,10 +712,10 @@ namespace MidaDex.CF.LinearBarcode
 				// This setter only changes the resolution when Resolution is Custom. Under
 				// Screen, and under any other mode, the value is ignored, so set Resolution to
 				// Custom before assigning this property.
-				float SImpediment = resolution;
+				float previousResolution = resolution;
 
 				if(Resolutions.Screen == this.UserResolution)
-					resolution = SImpediment;
+					resolution = previousResolution;
 				else if(Resolutions.Custom == this.UserResolution)
 				{
 					try
@@ -727,12 +727,12 @@ namespace MidaDex.CF.LinearBarcode
 							ci = null;
 						}
 						else
-							resolution = SImpediment;
+							resolution = previousResolution;
 
 					}
 					catch (Exception exErr)
 					{
-						resolution	= SImpediment;
+						resolution	= previousResolution;
 						System.Diagnostics.Debug.Write("Error in Resolution CustomDPI property " + exErr.ToString());
 					}
 				}
@@ -1067,7 +1067,7 @@ namespace MidaDex.CF.LinearBarcode
 			StringBuilder UserStartChar = new StringBuilder();
 			StringBuilder UserStopChar = new StringBuilder();
 			StringBuilder EncodedUserData = new StringBuilder();
-			StringBuilder completeCharacterSet = new StringBuilder();
+			StringBuilder UserCheckDigit = new StringBuilder();
 
 			// Tables are filled before any encoding and cleared at the end of every render, so
 			// encoding must happen between these two calls.
@@ -1112,7 +1112,7 @@ namespace MidaDex.CF.LinearBarcode
 			this.SetStartStopCharacters(UserStartChar, UserStopChar);
 			
 			//Encode User Data into it's respective Barcode Font //
-			this.EncodeDataForBarcoding(completeCharacterSet, UserStartChar, UserStopChar, EncodedUserData);
+			this.EncodeDataForBarcoding(UserCheckDigit, UserStartChar, UserStopChar, EncodedUserData);
 			this.SetCaptionFont(grfx, dpi);
 			this.SetHRTextFont(grfx, dpi);
 
@@ -1188,7 +1188,7 @@ namespace MidaDex.CF.LinearBarcode
 
             UserStartChar = null;
             UserStopChar = null;
-            completeCharacterSet = null;
+            UserCheckDigit = null;
             EncodedUserData = null;
             UserHRText = null;
 
@@ -1201,7 +1201,7 @@ namespace MidaDex.CF.LinearBarcode
 			StringBuilder UserStartChar = new StringBuilder();
 			StringBuilder UserStopChar = new StringBuilder();
 			StringBuilder EncodedUserData = new StringBuilder();
-			StringBuilder completeCharacterSet = new StringBuilder();
+			StringBuilder UserCheckDigit = new StringBuilder();
 
 			this.SetTableValues();
 
@@ -1231,13 +1231,13 @@ namespace MidaDex.CF.LinearBarcode
 			this.SetStartStopCharacters(UserStartChar, UserStopChar);
 			
 			//Encode User Data into it's respective Barcode Font //
-			this.EncodeDataForBarcoding(completeCharacterSet, UserStartChar, UserStopChar, EncodedUserData);
+			this.EncodeDataForBarcoding(UserCheckDigit, UserStartChar, UserStopChar, EncodedUserData);
 			
 			// A 1x1 bitmap exists only to supply a Graphics for measuring fonts and barcode size
 			// before the real image size is known.
 			Graphics grfx = null;
-			Bitmap bmp1 = new Bitmap(1, 1);
-			grfx = System.Drawing.Graphics.FromImage(bmp1);
+			Bitmap measuringBitmap = new Bitmap(1, 1);
+			grfx = System.Drawing.Graphics.FromImage(measuringBitmap);
 
 			// Fonts are sized from the chosen resolution, not the screen DPI, so text scales with
 			// the bitmap.
@@ -1252,8 +1252,8 @@ namespace MidaDex.CF.LinearBarcode
 
 			grfx.Dispose();
 			grfx = null;
-			bmp1.Dispose();
-			bmp1 = null;
+			measuringBitmap.Dispose();
+			measuringBitmap = null;
 
 			// The measured width and height are truncated to whole pixels for the bitmap size.
 			bmpPicture = new Bitmap((int)(BarcodeHeightWidth.Width), (int)(BarcodeHeightWidth.Height));
@@ -1324,7 +1324,7 @@ namespace MidaDex.CF.LinearBarcode
 
             UserStartChar = null;
             UserStopChar = null;
-            completeCharacterSet = null;
+            UserCheckDigit = null;
             EncodedUserData = null;
             UserHRText = null;
 

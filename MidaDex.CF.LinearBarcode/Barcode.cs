@@ -406,14 +406,14 @@ public partial class Barcode : Control {
             else {
                 string saData = "";
                 string sbData = "";
-                int iaDataCount = 0;
-                int ibDataCount = 0;
+                int iaDataIndex = 0;
+                int ibDataIndex = 0;
                 saData = UserDataEncoded.ToString().Substring(DataIndex, 1);
                 sbData = UserDataEncoded.ToString().Substring(DataIndex + 1, 1);
-                iaDataCount = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
-                ibDataCount = findChar(set, UserDataEncoded.ToString().Substring(DataIndex + 1, 1));
-                saData = set[iaDataCount, 1];
-                sbData = set[ibDataCount, 1];
+                iaDataIndex = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
+                ibDataIndex = findChar(set, UserDataEncoded.ToString().Substring(DataIndex + 1, 1));
+                saData = set[iaDataIndex, 1];
+                sbData = set[ibDataIndex, 1];
 
                 // The two digits are interleaved. The first digit's five widths go to the bars and
                 // the second digit's to the spaces between them. So the characters between the
