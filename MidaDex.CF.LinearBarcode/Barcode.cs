@@ -145,62 +145,62 @@ public partial class Barcode : Control {
         XCoordForBar = leftMarginPixels;
 
         if(this.enuSymbology == Symbologies.Code39) {
-            this.PaintCode39New(grfx, UserDataEncoded);
+            this.PaintCode39(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Code128) {
-            this.PaintCode128New(grfx, UserDataEncoded);
+            this.PaintCode128(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Interleaved25) {
-            this.PaintI2of5New(grfx, UserDataEncoded);
+            this.PaintI2of5(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Code39Ext) {
-            this.PaintCode39EXTNew(grfx, UserDataEncoded);
+            this.PaintCode39EXT(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Code93) {
-            this.PaintCode93New(grfx, UserDataEncoded);
+            this.PaintCode93(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Code93Ext) {
-            this.PaintCode93EXTNew(grfx, UserDataEncoded);
+            this.PaintCode93EXT(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Code11) {
-            this.PaintCode11New(grfx, UserDataEncoded);
+            this.PaintCode11(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Codabar) {
-            this.PaintCodabarNew(grfx, UserDataEncoded);
+            this.PaintCodabar(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Ind25) {
-            this.PaintInd2of5New(grfx, UserDataEncoded);
+            this.PaintInd2of5(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.MSI) {
-            this.PaintMSINew(grfx, UserDataEncoded);
+            this.PaintMSI(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Mat25) {
-            this.PaintMatrix2Of5New(grfx, UserDataEncoded);
+            this.PaintMatrix2Of5(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Planet) {
-            this.PaintPlanetNew(grfx, UserDataEncoded);
+            this.PaintPlanet(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Postnet) {
-            this.PaintPostnetNew(grfx, UserDataEncoded);
+            this.PaintPostnet(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.UPCa) {
-            this.PaintUPCANew(grfx, UserDataEncoded);
+            this.PaintUPCA(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.UPCe) {
-            this.PaintUPCENew(grfx, UserDataEncoded);
+            this.PaintUPCE(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Ean8) {
-            this.PaintEAN8New(grfx, UserDataEncoded);
+            this.PaintEAN8(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Ean13) {
-            this.PaintEAN13New(grfx, UserDataEncoded);
+            this.PaintEAN13(grfx, UserDataEncoded);
         }
         else if(this.enuSymbology == Symbologies.Telepen) {
             this.PaintTelepen(grfx, UserStartChar, UserStopChar, UserDataEncoded);
         }
     }
 
-    private void PaintCodabarNew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintCodabar(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = CODABAR_BAR_PATTERN;
         string WideNarrowPattern = "";
         int findNumber;
@@ -223,7 +223,7 @@ public partial class Barcode : Control {
         }
     }
     //
-    private void PaintCode11New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintCode11(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         string[,] set = set11;
@@ -291,7 +291,7 @@ public partial class Barcode : Control {
         DrawBar(grfx, "bwbwbwbwbwb", UserStopChar.ToString(), false);
     }
 
-    private void PaintCode39New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintCode39(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = CODE39_BAR_PATTERN;
         string WideNarrowPattern = "";
 
@@ -312,7 +312,7 @@ public partial class Barcode : Control {
     /// Auto and B both use set B. A and C switch tables only for the lookup. findChar returns an
     /// index into set128, which holds the patterns for all three sets.
     /// </summary>
-    private void PaintCode128New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintCode128(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "bwbwbw";
         string WideNarrowPattern = "";
         string[] set = set128B;
@@ -386,7 +386,7 @@ public partial class Barcode : Control {
         AsciiCode = null;
     }
 
-    private void PaintI2of5New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintI2of5(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         var set = set25;
@@ -434,7 +434,7 @@ public partial class Barcode : Control {
     /// Draws exactly as Code39 does. Only characters found in set39 can be drawn, so extended
     /// characters must already be in that form.
     /// </summary>
-    private void PaintCode39EXTNew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintCode39EXT(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = CODE39_BAR_PATTERN;
         string WideNarrowPattern = "";
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
@@ -449,7 +449,7 @@ public partial class Barcode : Control {
     /// <summary>
     /// Same drawing rules as Code93 with the same table.
     /// </summary>
-    private void PaintCode93EXTNew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintCode93EXT(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
 
@@ -480,7 +480,7 @@ public partial class Barcode : Control {
         }
     }
 
-    private void PaintCode93New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintCode93(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         var set = set93;
@@ -520,7 +520,7 @@ public partial class Barcode : Control {
     /// Left-half digits start with a space ("wbwb") and right-half digits with a bar ("bwbw"). The
     /// middle guard goes in after index 6.
     /// </summary>
-    private void PaintEAN13New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintEAN13(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         int findNumber = 0;
@@ -584,7 +584,7 @@ public partial class Barcode : Control {
             if(blnUPCEANSupplement5) PaintUPCEANSupplement5(grfx);
     }
 
-    private void PaintEAN8New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintEAN8(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         int findNumber = 0;
@@ -627,7 +627,7 @@ public partial class Barcode : Control {
             if(blnUPCEANSupplement5) PaintUPCEANSupplement5(grfx);
     }
 
-    private void PaintUPCENew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintUPCE(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         string[] UPCESystemNumber = UPCESystem0;
@@ -799,7 +799,7 @@ public partial class Barcode : Control {
         barHeightPixels = tempHeightPixels;
     }
 
-    private void PaintInd2of5New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintInd2of5(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         var set = set25;
@@ -830,7 +830,7 @@ public partial class Barcode : Control {
         }
     }
 
-    private void PaintMSINew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintMSI(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         int findNumber = 0;
@@ -854,7 +854,7 @@ public partial class Barcode : Control {
         }
     }
 
-    private void PaintMatrix2Of5New(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintMatrix2Of5(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         var set = set25;
@@ -880,7 +880,7 @@ public partial class Barcode : Control {
         }
     }
 
-    private void PaintPlanetNew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintPlanet(Graphics grfx, StringBuilder UserDataEncoded) {
         int findNumber = 0;
         var set = setPLANET;
 
@@ -902,7 +902,7 @@ public partial class Barcode : Control {
         }
     }
 
-    private void PaintPostnetNew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintPostnet(Graphics grfx, StringBuilder UserDataEncoded) {
         int findNumber = 0;
         var set = setPOSTNET;
         string BarHeightPattern = "";
@@ -920,7 +920,7 @@ public partial class Barcode : Control {
         }
     }
 
-    private void PaintUPCANew(Graphics grfx, StringBuilder UserDataEncoded) {
+    private void PaintUPCA(Graphics grfx, StringBuilder UserDataEncoded) {
         string BarHeightPattern = "";
         string WideNarrowPattern = "";
         string[,] set;
