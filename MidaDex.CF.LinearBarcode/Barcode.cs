@@ -201,7 +201,7 @@ public partial class Barcode : Control {
     }
 
     private void PaintCodabar(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = CODABAR_BAR_PATTERN;
+        string BarColorPattern = CODABAR_BAR_PATTERN;
         string WideNarrowPattern = "";
         int findNumber;
         string[,] set = setCODABAR;
@@ -215,16 +215,16 @@ public partial class Barcode : Control {
                 WideNarrowPattern = set[findNumber, 1] + "n";
             }
             else {
-                BarHeightPattern = "bwbwbwb";
+                BarColorPattern = "bwbwbwb";
                 WideNarrowPattern = set[findNumber, 1];
             }
 
-            this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
     }
     //
     private void PaintCode11(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         string[,] set = set11;
         int findNumber = 0;
@@ -233,27 +233,27 @@ public partial class Barcode : Control {
             // "(" and ")" draw the same start/stop pattern. Its sixth element is the gap after it.
             if(UserDataEncoded.ToString().Substring(DataIndex, 1) == "(") {
                 // Start/stop code
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 WideNarrowPattern = "nnwwnn";
             }
             else if(UserDataEncoded.ToString().Substring(DataIndex, 1) == ")") {
                 // Start/stop code
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 WideNarrowPattern = "nnwwnn";
             }
             else {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
                 // The appended "n" is the narrow gap between characters.
                 WideNarrowPattern = set[findNumber, 1] + "n";
             }
-            this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
     }
     //
     private void PaintTelepen(Graphics grfx, StringBuilder UserStartChar, StringBuilder UserStopChar, StringBuilder UserDataEncoded) {
         string WideNarrowPattern = "";
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string[] set = setTELEPEN;
         // Start Char
         DrawBar(grfx, "bwbwbwbwbwbw", UserStartChar.ToString(), false);
@@ -267,23 +267,23 @@ public partial class Barcode : Control {
             // Characters above 127 are skipped without drawing anything.
             if(asciiChar >= 0 && asciiChar <= 127) {
                 WideNarrowPattern = set[asciiChar];
-                BarHeightPattern = "b";
+                BarColorPattern = "b";
                 bool blnFirst = true;
 
                 // Builds a colour pattern as long as the width pattern, alternating from a bar.
                 // For example, four widths give "bwbw".
                 for(int intWNCount = 2; intWNCount <= WideNarrowPattern.Length; intWNCount++)
                     if(blnFirst == true) {
-                        BarHeightPattern += "w";
+                        BarColorPattern += "w";
                         blnFirst = false;
                     }
                     else {
-                        BarHeightPattern += "b";
+                        BarColorPattern += "b";
                         blnFirst = true;
                     }
 
 
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
                 XCoordForBar += XDimensionPixels;
             }
         }
@@ -292,7 +292,7 @@ public partial class Barcode : Control {
     }
 
     private void PaintCode39(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = CODE39_BAR_PATTERN;
+        string BarColorPattern = CODE39_BAR_PATTERN;
         string WideNarrowPattern = "";
 
         var set = set39;
@@ -301,7 +301,7 @@ public partial class Barcode : Control {
             int findNumber = 0;
             findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
             WideNarrowPattern = set[findNumber, 1];
-            DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             // The gap of one X between Code 39 characters comes from here, not from the pattern
             // table.
             XCoordForBar += XDimensionPixels;
@@ -313,7 +313,7 @@ public partial class Barcode : Control {
     /// index into set128, which holds the patterns for all three sets.
     /// </summary>
     private void PaintCode128(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "bwbwbw";
+        string BarColorPattern = "bwbwbw";
         string WideNarrowPattern = "";
         string[] set = set128B;
         string[] alSet = set128;
@@ -329,7 +329,7 @@ public partial class Barcode : Control {
         char[] AsciiCode = UserDataEncoded.ToString().ToCharArray();
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             int findNumber = 0;
-            BarHeightPattern = "bwbwbw";
+            BarColorPattern = "bwbwbw";
             // In sets A and C, the second-to-last character is always looked up in set B. The
             // table is switched back straight after.
             if(Code128Sets == Barcode.Code128CharacterSets.A && DataIndex == UserDataEncoded.Length - 2) {
@@ -360,26 +360,26 @@ public partial class Barcode : Control {
             int asciiValue = AsciiCode[DataIndex];
             switch(asciiValue) {
                 case 203:
-                    BarHeightPattern = "bwbwbw";
+                    BarColorPattern = "bwbwbw";
                     WideNarrowPattern = "211412";
                     break;
                 case 204:
-                    BarHeightPattern = "bwbwbw";
+                    BarColorPattern = "bwbwbw";
                     WideNarrowPattern = "211214";
                     break;
                 case 205:
-                    BarHeightPattern = "bwbwbw";
+                    BarColorPattern = "bwbwbw";
                     WideNarrowPattern = "211232";
                     break;
                 case 206:
-                    BarHeightPattern = "bwbwbwb";
+                    BarColorPattern = "bwbwbwb";
                     WideNarrowPattern = "2331112";
                     break;
                 default:
                     WideNarrowPattern = alSet[findNumber];
                     break;
             }
-            this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
         set = null;
         alSet = null;
@@ -387,21 +387,21 @@ public partial class Barcode : Control {
     }
 
     private void PaintI2of5(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         var set = set25;
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             // The first and last characters only mark where the start ("nnnn") and stop ("wnn")
             // go. Their values are never looked up.
             if(DataIndex == 0) {
-                BarHeightPattern = "bwbw";
+                BarColorPattern = "bwbw";
                 WideNarrowPattern = "nnnn";
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             }
             else if(DataIndex == UserDataEncoded.Length - 1) {
-                BarHeightPattern = "bwb";
+                BarColorPattern = "bwb";
                 WideNarrowPattern = "wnn";
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             }
             else {
                 string saData = "";
@@ -419,10 +419,10 @@ public partial class Barcode : Control {
                 // the second digit's to the spaces between them. So the characters between the
                 // ends must come in pairs.
                 for(int i = 0; i < 5; i++) {
-                    BarHeightPattern = "b";
-                    DrawBar(grfx, BarHeightPattern, saData.Substring(i, 1), false);
-                    BarHeightPattern = "w";
-                    DrawBar(grfx, BarHeightPattern, sbData.Substring(i, 1), false);
+                    BarColorPattern = "b";
+                    DrawBar(grfx, BarColorPattern, saData.Substring(i, 1), false);
+                    BarColorPattern = "w";
+                    DrawBar(grfx, BarColorPattern, sbData.Substring(i, 1), false);
                 }
                 // Skips the second digit of the pair, which has already been drawn.
                 DataIndex++;
@@ -435,13 +435,13 @@ public partial class Barcode : Control {
     /// characters must already be in that form.
     /// </summary>
     private void PaintCode39EXT(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = CODE39_BAR_PATTERN;
+        string BarColorPattern = CODE39_BAR_PATTERN;
         string WideNarrowPattern = "";
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             int findNumber = 0;
             findNumber = findChar(set39, UserDataEncoded.ToString().Substring(DataIndex, 1));
             WideNarrowPattern = set39[findNumber, 1];
-            DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             XCoordForBar += XDimensionPixels;
         }
     }
@@ -450,7 +450,7 @@ public partial class Barcode : Control {
     /// Same drawing rules as Code93 with the same table.
     /// </summary>
     private void PaintCode93EXT(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
 
         var set = set93;
@@ -458,30 +458,30 @@ public partial class Barcode : Control {
 
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             if(UserDataEncoded.ToString().Substring(DataIndex, 1) == "(") { // Start/stop code
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 WideNarrowPattern = "111141";
             }
             else if(UserDataEncoded.ToString().Substring(DataIndex, 1) == ")") { // Start/stop code
-                BarHeightPattern = "bwbwbwb";
+                BarColorPattern = "bwbwbwb";
                 WideNarrowPattern = "1111411";
             }
             else if(UserDataEncoded.ToString().Substring(DataIndex, 1) == "_") {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 2));
                 WideNarrowPattern = set[findNumber, 1];
                 DataIndex++;
             }
             else {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
                 WideNarrowPattern = set[findNumber, 1];
             }
-            this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
     }
 
     private void PaintCode93(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         var set = set93;
         int findNumber = 0;
@@ -490,17 +490,17 @@ public partial class Barcode : Control {
             // "(" is the six-element start. ")" is the stop, which has seven elements so it ends
             // on a bar.
             if(UserDataEncoded.ToString().Substring(DataIndex, 1) == "(") { // Start/stop code
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 WideNarrowPattern = "111141";
             }
             else
                 if(UserDataEncoded.ToString().Substring(DataIndex, 1) == ")") { // Start/stop code
-                BarHeightPattern = "bwbwbwb";
+                BarColorPattern = "bwbwbwb";
                 WideNarrowPattern = "1111411";
             }
             else
                 if(UserDataEncoded.ToString().Substring(DataIndex, 1) == "_") {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 // "_" starts a two-character token, which is looked up as one table entry.
                 // DataIndex skips its second character.
                 findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 2));
@@ -508,11 +508,11 @@ public partial class Barcode : Control {
                 DataIndex++;
             }
             else {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
                 WideNarrowPattern = set[findNumber, 1];
             }
-            this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
     }
 
@@ -521,7 +521,7 @@ public partial class Barcode : Control {
     /// middle guard goes in after index 6.
     /// </summary>
     private void PaintEAN13(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         int findNumber = 0;
         string[,] set = setEANLeftA;
@@ -532,52 +532,52 @@ public partial class Barcode : Control {
         XCoordForBar += displayPositionPixels + XDimensionPixels;
 
         // left guard bar
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "nnn";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // country code
         string EncodePattern = setEANCode[Convert.ToInt32(UserDataEncoded.ToString().Substring(0, 1))];
 
         // The first digit is never drawn as bars. It picks from setEANCode the A/B parity used for
         // digits 2 to 6.
-        BarHeightPattern = "wbwb";
+        BarColorPattern = "wbwb";
         // The digit at index 1 is always drawn with set A. Digits 2 to 6 read EncodePattern
         // characters 0 to 4, so the pattern must be at least five long.
         findNumber = findChar(setEANLeftA, UserDataEncoded.ToString().Substring(1, 1));
         WideNarrowPattern = setEANLeftA[findNumber, 1];
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         for(int DataIndex = 2; DataIndex < 12; DataIndex++) {
             if(DataIndex <= 6) {
                 set = setEANLeftA;
                 if(EncodePattern.Substring(DataIndex - 2, 1) == "B")
                     set = setEANLeftB;
-                BarHeightPattern = "wbwb";
+                BarColorPattern = "wbwb";
             }
             else {
                 set = setEANRight;
-                BarHeightPattern = "bwbw";
+                BarColorPattern = "bwbw";
             }
             findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
             WideNarrowPattern = set[findNumber, 1];
-            DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             if(DataIndex == 6) {
                 // middle guard bar
-                BarHeightPattern = "wbwbw";
+                BarColorPattern = "wbwbw";
                 WideNarrowPattern = "nnnnn";
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
             }
         }
         // check digit
         set = setEANRight;
-        BarHeightPattern = "bwbw";
+        BarColorPattern = "bwbw";
         // Index 12 is the check digit, so the data must be at least 13 characters long.
         findNumber = findChar(set, UserDataEncoded.ToString().Substring(12, 1));
         WideNarrowPattern = set[findNumber, 1];
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         // right guard bar
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "nnn";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // display supplement
         if(blnUPCEANSupplement2) PaintUPCEANSupplement2(grfx);
         else
@@ -585,41 +585,41 @@ public partial class Barcode : Control {
     }
 
     private void PaintEAN8(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         int findNumber = 0;
         string[,] set = setEANLeftA;
         // left guard bar
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "nnn";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // Indices 0 to 3 use set A, and the rest use the right-hand set. The middle guard follows
         // index 3.
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             if(DataIndex <= 3) {
                 set = setEANLeftA;
-                BarHeightPattern = "wbwb";
+                BarColorPattern = "wbwb";
             }
             else {
                 if(DataIndex > 3) {
                     set = setEANRight;
-                    BarHeightPattern = "bwbw";
+                    BarColorPattern = "bwbw";
                 }
             }
             findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
             WideNarrowPattern = set[findNumber, 1];
-            DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             if(DataIndex == 3) {
                 // middle guard bar
-                BarHeightPattern = "wbwbw";
+                BarColorPattern = "wbwbw";
                 WideNarrowPattern = "nnnnn";
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
             }
         }
         // right guard bar
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "nnn";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // display supplement
         if(blnUPCEANSupplement2)
             this.PaintUPCEANSupplement2(grfx);
@@ -628,7 +628,7 @@ public partial class Barcode : Control {
     }
 
     private void PaintUPCE(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         string[] UPCESystemNumber = UPCESystem0;
 
@@ -651,9 +651,9 @@ public partial class Barcode : Control {
         XCoordForBar += displayPositionPixels + XDimensionPixels;
 
         // Start guard bar
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "nnn";
-        this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
 
         // UPCE Code
         for(int DataIndex = 1; DataIndex <= UserDataEncoded.Length - 2; DataIndex++) {
@@ -663,15 +663,15 @@ public partial class Barcode : Control {
             else
                 set = setUPCEEven;
             findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
-            BarHeightPattern = "wbwb";
+            BarColorPattern = "wbwb";
             WideNarrowPattern = set[findNumber, 1];
-            DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
         // End guard bar
-        BarHeightPattern = "wbwbwb";
+        BarColorPattern = "wbwbwb";
         // The end guard has six elements and starts with a space.
         WideNarrowPattern = "nnnnnn";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // Display supplement  
         if(blnUPCEANSupplement2)
             PaintUPCEANSupplement2(grfx);
@@ -701,37 +701,37 @@ public partial class Barcode : Control {
         if(intSupplementValue % 4 == 2) strValueMod = "EO";
         if(intSupplementValue % 4 == 3) strValueMod = "EE";
 
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         string[,] set = setUPCEOdd;
         int findNumber;
 
         // 1
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "112";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // check parity
         if(strValueMod.Substring(0, 1) == "E")
             set = setUPCEEven;
         else
             set = setUPCEOdd;
         findNumber = findChar(set, this.UPCEANSupplement.Substring(0, 1));
-        BarHeightPattern = "wbwb";
+        BarColorPattern = "wbwb";
         WideNarrowPattern = set[findNumber, 1];
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // 2
-        BarHeightPattern = "wb";
+        BarColorPattern = "wb";
         WideNarrowPattern = "11";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // check parity
         if(strValueMod.Substring(1, 1) == "E")
             set = setUPCEEven;
         else
             set = setUPCEOdd;
         findNumber = findChar(set, this.UPCEANSupplement.Substring(1, 1));
-        BarHeightPattern = "wbwb";
+        BarColorPattern = "wbwb";
         WideNarrowPattern = set[findNumber, 1];
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
 
         this.topMarginPixels = tempTopMarginPixels;
         barHeightPixels = tempHeightPixels;
@@ -772,24 +772,24 @@ public partial class Barcode : Control {
         // five.
         string sEncodePattern = fiveSuplement[Convert.ToInt32(sTemp.Substring(sTemp.Length - 1))];
 
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         string[,] set = setUPCEOdd;
         int findNumber = 0;
 
         // 1
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "112";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // 2
         for(int intLoopIndex = 0; intLoopIndex < 5; intLoopIndex++) {
             set = setUPCEOdd;
             if(sEncodePattern.Substring(intLoopIndex, 1) == "E")
                 set = setUPCEEven;
-            BarHeightPattern = "wbwb";
+            BarColorPattern = "wbwb";
             findNumber = findChar(set, this.UPCEANSupplement.Substring(intLoopIndex, 1));
             WideNarrowPattern = set[findNumber, 1];
-            DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+            DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
 
             if(intLoopIndex < 4)
                 DrawBar(grfx, "wb", "11", true);
@@ -800,22 +800,22 @@ public partial class Barcode : Control {
     }
 
     private void PaintInd2of5(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         var set = set25;
         int findNumber = 0;
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             // Start and stop have fixed patterns of different lengths.
             if(UserDataEncoded.ToString().Substring(DataIndex, 1) == "(") { // Start/stop code
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 WideNarrowPattern = "wwwwnw";
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             }
             else
                 if(UserDataEncoded.ToString().Substring(DataIndex, 1) == ")") { // Start/stop code
-                BarHeightPattern = "bwbwb";
+                BarColorPattern = "bwbwb";
                 WideNarrowPattern = "wwnww";
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             }
             else {
                 findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
@@ -831,31 +831,31 @@ public partial class Barcode : Control {
     }
 
     private void PaintMSI(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         int findNumber = 0;
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             // The first and last characters only place the start ("wn") and stop ("nwn"). Their
             // values are not looked up.
             if(DataIndex == 0) {
-                BarHeightPattern = "bw";
+                BarColorPattern = "bw";
                 WideNarrowPattern = "wn";
             }
             else if(DataIndex == UserDataEncoded.Length - 1) {
-                BarHeightPattern = "bwb";
+                BarColorPattern = "bwb";
                 WideNarrowPattern = "nwn";
             }
             else {
                 findNumber = findChar(this.setMSI, UserDataEncoded.ToString().Substring(DataIndex, 1));
-                BarHeightPattern = CODABAR_BAR_PATTERN;
+                BarColorPattern = CODABAR_BAR_PATTERN;
                 WideNarrowPattern = setMSI[findNumber, 1];
             }
-            this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
     }
 
     private void PaintMatrix2Of5(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         var set = set25;
         int findNumber = 0;
@@ -863,20 +863,20 @@ public partial class Barcode : Control {
             // Start and stop share one pattern, and the characters at those positions are not
             // looked up. Data characters get a trailing narrow gap.
             if(DataIndex == 0) {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 WideNarrowPattern = "wnnnnn";
             }
             else
                 if(DataIndex == UserDataEncoded.Length - 1) {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 WideNarrowPattern = "wnnnnn";
             }
             else {
-                BarHeightPattern = "bwbwbw";
+                BarColorPattern = "bwbwbw";
                 findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
                 WideNarrowPattern = set[findNumber, 1] + "n";
             }
-            this.DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            this.DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
         }
     }
 
@@ -921,7 +921,7 @@ public partial class Barcode : Control {
     }
 
     private void PaintUPCA(Graphics grfx, StringBuilder UserDataEncoded) {
-        string BarHeightPattern = "";
+        string BarColorPattern = "";
         string WideNarrowPattern = "";
         string[,] set;
         int findNumber = 0;
@@ -930,33 +930,33 @@ public partial class Barcode : Control {
         float displayPositionPixels = MeasureStringOnPageUnits(grfx, textFont, UserDataEncoded.ToString().Substring(1, 1));
         XCoordForBar += displayPositionPixels;
         // left guard bar
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "nnn";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // Indices 0 to 5 form the left half. The middle guard follows index 5.
         for(int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++) {
             if(DataIndex <= 5) {
                 set = setUPCALeft;
-                BarHeightPattern = "wbwb";
+                BarColorPattern = "wbwb";
             }
             else {
                 set = setUPCARight;
-                BarHeightPattern = "bwbw";
+                BarColorPattern = "bwbw";
             }
             findNumber = findChar(set, UserDataEncoded.ToString().Substring(DataIndex, 1));
             WideNarrowPattern = set[findNumber, 1];
-            DrawBar(grfx, BarHeightPattern, WideNarrowPattern, false);
+            DrawBar(grfx, BarColorPattern, WideNarrowPattern, false);
             if(DataIndex == 5) {
                 // middle guard bar
-                BarHeightPattern = "wbwbw";
+                BarColorPattern = "wbwbw";
                 WideNarrowPattern = "nnnnn";
-                DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+                DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
             }
         }
         // Right guard bar
-        BarHeightPattern = "bwb";
+        BarColorPattern = "bwb";
         WideNarrowPattern = "nnn";
-        DrawBar(grfx, BarHeightPattern, WideNarrowPattern, true);
+        DrawBar(grfx, BarColorPattern, WideNarrowPattern, true);
         // Display supplement  
         if(blnUPCEANSupplement2)
             PaintUPCEANSupplement2(grfx);
