@@ -19,7 +19,6 @@ namespace MidaDex.CF.LinearBarcode
         /// </summary>
         private void EncodeEAN8(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
-            bool blnFalse = false;
             for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
             {
                 if (!(char.IsNumber(UserData, Identifier)))
@@ -33,79 +32,76 @@ namespace MidaDex.CF.LinearBarcode
                     return;
                 }
             }
-            if (!blnFalse)
+            // Accepted lengths are 7, 8, 9, 10, 12 and 13. With 8, 10 or 13 digits the eighth
+            // digit, at index 7, is dropped and the check digit is always recalculated from
+            // the first seven.
+            if ((UserData.Length < 7) | (UserData.Length > 13) | (UserData.Length == 11))
             {
-                // Accepted lengths are 7, 8, 9, 10, 12 and 13. With 8, 10 or 13 digits the eighth
-                // digit, at index 7, is dropped and the check digit is always recalculated from
-                // the first seven.
-                if ((UserData.Length < 7) | (UserData.Length > 13) | (UserData.Length == 11))
-                {
-                    UPCEANSupplement = "";
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    DataErrors.ErrorDescription = "EAN barcodes must contain between 8 and 14 characters";
-                    return;
-                }
-                else if (UserData.Length == 7)
-                {
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData));
-                    UserHRText.Append(UserData);
-                    UserDataEncoded.Append(UserData);
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    UPCEANSupplement = "";
-                }
-                else if (UserData.Length == 8)
-                {
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
-                    UserHRText.Append(UserData, 0, 7);
-                    UserDataEncoded.Append(UserData.Substring(0, 7));
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    UPCEANSupplement = "";
-                }
-                else if (UserData.Length == 9)
-                {
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
-                    UserHRText.Append(UserData, 0, 7);
-                    UserDataEncoded.Append(UserData.Substring(0, 7));
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = true;
-                    // With 9 digits, the last two are the 2-digit supplement.
-                    UPCEANSupplement = UserData.Substring(7, 2);
-                }
-                else if (UserData.Length == 10)
-                {
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
-                    UserHRText.Append(UserData, 0, 7);
-                    UserDataEncoded.Append(UserData.Substring(0, 7));
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = true;
-                    // With 10 digits, index 7 is skipped and the supplement is the final two
-                    // digits.
-                    UPCEANSupplement = UserData.Substring(8, 2);
-                }
-                else if (UserData.Length == 12)
-                {
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
-                    UserHRText.Append(UserData, 0, 7);
-                    UserDataEncoded.Append(UserData.Substring(0, 7));
-                    blnUPCEANSupplement5 = true;
-                    blnUPCEANSupplement2 = false;
-                    // With 12 digits, the last five are the 5-digit supplement.
-                    UPCEANSupplement = UserData.Substring(7, 5);
-                }
-                else if (UserData.Length == 13)
-                {
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
-                    UserHRText.Append(UserData, 0, 7);
-                    UserDataEncoded.Append(UserData.Substring(0, 7));
-                    blnUPCEANSupplement5 = true;
-                    blnUPCEANSupplement2 = false;
-                    // With 13 digits, index 7 is skipped and the supplement is the final five
-                    // digits.
-                    UPCEANSupplement = UserData.Substring(8, 5);
-                }
+                UPCEANSupplement = "";
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                DataErrors.ErrorDescription = "EAN barcodes must contain between 8 and 14 characters";
+                return;
+            }
+            else if (UserData.Length == 7)
+            {
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData));
+                UserHRText.Append(UserData);
+                UserDataEncoded.Append(UserData);
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                UPCEANSupplement = "";
+            }
+            else if (UserData.Length == 8)
+            {
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
+                UserHRText.Append(UserData, 0, 7);
+                UserDataEncoded.Append(UserData.Substring(0, 7));
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                UPCEANSupplement = "";
+            }
+            else if (UserData.Length == 9)
+            {
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
+                UserHRText.Append(UserData, 0, 7);
+                UserDataEncoded.Append(UserData.Substring(0, 7));
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = true;
+                // With 9 digits, the last two are the 2-digit supplement.
+                UPCEANSupplement = UserData.Substring(7, 2);
+            }
+            else if (UserData.Length == 10)
+            {
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
+                UserHRText.Append(UserData, 0, 7);
+                UserDataEncoded.Append(UserData.Substring(0, 7));
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = true;
+                // With 10 digits, index 7 is skipped and the supplement is the final two
+                // digits.
+                UPCEANSupplement = UserData.Substring(8, 2);
+            }
+            else if (UserData.Length == 12)
+            {
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
+                UserHRText.Append(UserData, 0, 7);
+                UserDataEncoded.Append(UserData.Substring(0, 7));
+                blnUPCEANSupplement5 = true;
+                blnUPCEANSupplement2 = false;
+                // With 12 digits, the last five are the 5-digit supplement.
+                UPCEANSupplement = UserData.Substring(7, 5);
+            }
+            else if (UserData.Length == 13)
+            {
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 7)));
+                UserHRText.Append(UserData, 0, 7);
+                UserDataEncoded.Append(UserData.Substring(0, 7));
+                blnUPCEANSupplement5 = true;
+                blnUPCEANSupplement2 = false;
+                // With 13 digits, index 7 is skipped and the supplement is the final five
+                // digits.
+                UPCEANSupplement = UserData.Substring(8, 5);
             }
         }
 
@@ -535,7 +531,6 @@ namespace MidaDex.CF.LinearBarcode
         ///</remarks>
         private void EncodeUPCA(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
-            bool blnFalse = true;
             //verify that the data is numeric only
             for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
             {
@@ -548,91 +543,87 @@ namespace MidaDex.CF.LinearBarcode
                     return;
                 }
             }
-            blnFalse = false;
 
-            if (!blnFalse)
+            // Out-of-range and 15-digit input set an error but do not return. UserDataEncoded
+            // stays empty, and the length test before the check-digit step keeps it from
+            // running.
+            if ((UserData.Length < 11) || (UserData.Length > 17))
             {
-                // Out-of-range and 15-digit input set an error but do not return. UserDataEncoded
-                // stays empty, and the length test before the check-digit step keeps it from
-                // running.
-                if ((UserData.Length < 11) || (UserData.Length > 17))
-                {
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    UPCEANSupplement = "";
-                    DataErrors.ErrorDescription = "UPCA barcodes should contain between 11 and 17 digits";
-                }
-                else if (UserData.Length == 11)
-                {
-                    UserDataEncoded.Append(UserData.Substring(0, 11));
-
-                    UserHRText.Append(UserData.Substring(0, 11));
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                }
-                else if (UserData.Length == 12)
-                {
-                    // With 12 or 14 digits the twelfth digit, at index 11, is skipped and the
-                    // check digit is recalculated. With 14 digits the supplement is the last two.
-                    UserDataEncoded.Append(UserData.Substring(0, 11));
-
-                    UserHRText.Append(UserData, 0, 11);
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    UPCEANSupplement = "";
-                }
-                else if (UserData.Length == 13)
-                {
-                    UserDataEncoded.Append(UserData.Substring(0, 11));
-
-                    blnUPCEANSupplement2 = true; // 2 digit supplement
-                    UserHRText.Append(UserData, 0, 11);
-                    UPCEANSupplement = UserData.Substring(11, 2);
-                    blnUPCEANSupplement5 = false;
-
-                }
-                else if (UserData.Length == 14)
-                {
-                    UserDataEncoded.Append(UserData.Substring(0, 11));
-
-                    blnUPCEANSupplement2 = true; // 2 digit supplement
-                    UserHRText.Append(UserData, 0, 11);
-                    UPCEANSupplement = UserData.Substring(12, 2);
-                    blnUPCEANSupplement5 = false;
-
-                }
-                else if (UserData.Length == 15)
-                {
-                    blnUPCEANSupplement2 = false;
-                    blnUPCEANSupplement5 = false;
-                    UPCEANSupplement = "";
-                    DataErrors.ErrorDescription = "The UPCA data is incorrect";
-                }
-                else if (UserData.Length == 16)
-                {
-                    UserDataEncoded.Append(UserData.Substring(0, 11));
-
-                    blnUPCEANSupplement2 = false;
-                    blnUPCEANSupplement5 = true;
-
-                    UserHRText.Append(UserData, 0, 11);
-                    // With 16 digits, indexes 11 to 15 are the 5-digit supplement. With 17, index
-                    // 11 is skipped and the last five are used.
-                    UPCEANSupplement = UserData.Substring(11, 5);
-                }
-                else if (UserData.Length == 17)
-                {
-                    UserDataEncoded.Append(UserData.Substring(0, 11));
-
-                    blnUPCEANSupplement5 = true;
-                    blnUPCEANSupplement2 = false;
-                    UserHRText.Append(UserData, 0, 11);
-                    UPCEANSupplement = UserData.Substring(12, 5);
-                }
-                //calculate the check digit for the barcode
-                if (UserDataEncoded.Length > 0)
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserDataEncoded.ToString()));
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                UPCEANSupplement = "";
+                DataErrors.ErrorDescription = "UPCA barcodes should contain between 11 and 17 digits";
             }
+            else if (UserData.Length == 11)
+            {
+                UserDataEncoded.Append(UserData.Substring(0, 11));
+
+                UserHRText.Append(UserData.Substring(0, 11));
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+            }
+            else if (UserData.Length == 12)
+            {
+                // With 12 or 14 digits the twelfth digit, at index 11, is skipped and the
+                // check digit is recalculated. With 14 digits the supplement is the last two.
+                UserDataEncoded.Append(UserData.Substring(0, 11));
+
+                UserHRText.Append(UserData, 0, 11);
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                UPCEANSupplement = "";
+            }
+            else if (UserData.Length == 13)
+            {
+                UserDataEncoded.Append(UserData.Substring(0, 11));
+
+                blnUPCEANSupplement2 = true; // 2 digit supplement
+                UserHRText.Append(UserData, 0, 11);
+                UPCEANSupplement = UserData.Substring(11, 2);
+                blnUPCEANSupplement5 = false;
+
+            }
+            else if (UserData.Length == 14)
+            {
+                UserDataEncoded.Append(UserData.Substring(0, 11));
+
+                blnUPCEANSupplement2 = true; // 2 digit supplement
+                UserHRText.Append(UserData, 0, 11);
+                UPCEANSupplement = UserData.Substring(12, 2);
+                blnUPCEANSupplement5 = false;
+
+            }
+            else if (UserData.Length == 15)
+            {
+                blnUPCEANSupplement2 = false;
+                blnUPCEANSupplement5 = false;
+                UPCEANSupplement = "";
+                DataErrors.ErrorDescription = "The UPCA data is incorrect";
+            }
+            else if (UserData.Length == 16)
+            {
+                UserDataEncoded.Append(UserData.Substring(0, 11));
+
+                blnUPCEANSupplement2 = false;
+                blnUPCEANSupplement5 = true;
+
+                UserHRText.Append(UserData, 0, 11);
+                // With 16 digits, indexes 11 to 15 are the 5-digit supplement. With 17, index
+                // 11 is skipped and the last five are used.
+                UPCEANSupplement = UserData.Substring(11, 5);
+            }
+            else if (UserData.Length == 17)
+            {
+                UserDataEncoded.Append(UserData.Substring(0, 11));
+
+                blnUPCEANSupplement5 = true;
+                blnUPCEANSupplement2 = false;
+                UserHRText.Append(UserData, 0, 11);
+                UPCEANSupplement = UserData.Substring(12, 5);
+            }
+            //calculate the check digit for the barcode
+            if (UserDataEncoded.Length > 0)
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserDataEncoded.ToString()));
         }
 
         /// <summary>
@@ -643,7 +634,6 @@ namespace MidaDex.CF.LinearBarcode
         ///</remarks>
         private void EncodeUPCE(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
-            bool blnFalse = true;
             //verify that the data is numeric
             for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
             {
@@ -656,66 +646,62 @@ namespace MidaDex.CF.LinearBarcode
                     return;
                 }
             }
-            blnFalse = false;
 
-            if (!blnFalse)
+            if ((UserData.Length < 11) || (UserData.Length > 17))
             {
-                if ((UserData.Length < 11) || (UserData.Length > 17))
-                {
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    UPCEANSupplement = "";
-                    DataErrors.ErrorDescription = "The data for UPCE barcodes must be between 11 and 17 numbers";
-                    return;
-                }
-                else if (UserData.Length == 11)
-                {
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData));
-                }
-                else if (UserData.Length == 12)
-                {
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = false;
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
-                }
-                else if (UserData.Length == 13)
-                {
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
-                    blnUPCEANSupplement5 = false;
-                    blnUPCEANSupplement2 = true;
-                    UPCEANSupplement = UserData.Substring(11, 2);
-                }
-                else if (UserData.Length == 14)
-                {
-                    blnUPCEANSupplement2 = true;
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
-                    UPCEANSupplement = UserData.Substring(12, 2);
-                    blnUPCEANSupplement5 = false;
-                }
-                else if (UserData.Length == 15)
-                {
-                    blnUPCEANSupplement2 = false;
-                    blnUPCEANSupplement5 = false;
-                    UPCEANSupplement = "";
-                    DataErrors.ErrorDescription = "The UPCE data is incorrect";
-                    return;
-                }
-                else if (UserData.Length == 16)
-                {
-                    blnUPCEANSupplement5 = true;
-                    UPCEANSupplement = UserData.Substring(11, 5);
-                    blnUPCEANSupplement2 = false;
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
-                }
-                else if (UserData.Length == 17)
-                {
-                    blnUPCEANSupplement5 = true;
-                    blnUPCEANSupplement2 = false;
-                    UPCEANSupplement = UserData.Substring(12, 5);
-                    UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
-                }
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                UPCEANSupplement = "";
+                DataErrors.ErrorDescription = "The data for UPCE barcodes must be between 11 and 17 numbers";
+                return;
+            }
+            else if (UserData.Length == 11)
+            {
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData));
+            }
+            else if (UserData.Length == 12)
+            {
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = false;
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
+            }
+            else if (UserData.Length == 13)
+            {
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
+                blnUPCEANSupplement5 = false;
+                blnUPCEANSupplement2 = true;
+                UPCEANSupplement = UserData.Substring(11, 2);
+            }
+            else if (UserData.Length == 14)
+            {
+                blnUPCEANSupplement2 = true;
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
+                UPCEANSupplement = UserData.Substring(12, 2);
+                blnUPCEANSupplement5 = false;
+            }
+            else if (UserData.Length == 15)
+            {
+                blnUPCEANSupplement2 = false;
+                blnUPCEANSupplement5 = false;
+                UPCEANSupplement = "";
+                DataErrors.ErrorDescription = "The UPCE data is incorrect";
+                return;
+            }
+            else if (UserData.Length == 16)
+            {
+                blnUPCEANSupplement5 = true;
+                UPCEANSupplement = UserData.Substring(11, 5);
+                blnUPCEANSupplement2 = false;
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
+            }
+            else if (UserData.Length == 17)
+            {
+                blnUPCEANSupplement5 = true;
+                blnUPCEANSupplement2 = false;
+                UPCEANSupplement = UserData.Substring(12, 5);
+                UserCheckDigit.Append(CalculateUPCEANCheckDigit(UserData.Substring(0, 11)));
             }
             // The compression below reads UserData as an 11-digit UPC-A number, so UPC-E still
             // needs at least 11 digits. Every short or 15-digit input has already returned by this
