@@ -109,7 +109,7 @@ namespace MidaDex.CF.LinearBarcode
         ///  This private method handles the encoding of data for Interleaved 2 of 5
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodeI2of5(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -164,7 +164,7 @@ namespace MidaDex.CF.LinearBarcode
         ///  This private method handles the encoding of data for Industrial 2 of 5
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodeIndustrial2Of5(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -203,7 +203,7 @@ namespace MidaDex.CF.LinearBarcode
         /// This private method handles the encoding of data for MSI
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodeMSI(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -281,7 +281,7 @@ namespace MidaDex.CF.LinearBarcode
         ///  This private method handles the encoding of data for Matrix 2 of 5
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodeMatrix2of5(StringBuilder UserDataEncoded)
         {
@@ -296,10 +296,10 @@ namespace MidaDex.CF.LinearBarcode
         }
 
         /// <summary>
-        ///  This private method handles the encoding of data for Planet/Postnet 2 of 5
+        ///  This private method handles the encoding of data for Planet/Postnet
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodePlanetPostnet(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -332,7 +332,7 @@ namespace MidaDex.CF.LinearBarcode
         /// This private method handles the encoding of data for TELEPEN
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodeTelepen(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -527,7 +527,7 @@ namespace MidaDex.CF.LinearBarcode
         ///  This private method handles the encoding of UPC data for UPCA.
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodeUPCA(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -630,7 +630,7 @@ namespace MidaDex.CF.LinearBarcode
         ///  This private method handles the encoding of UPC data for UPCE.
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeDataForBarcoding based upon user entry
         ///</remarks>
         private void EncodeUPCE(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -760,7 +760,7 @@ namespace MidaDex.CF.LinearBarcode
         ///  This private method handles finding the check digit for UPC type symbologies (both UPCA and UPCE)
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by the UPC and EAN encoders
         ///</remarks>
         private string CalculateUPCEANCheckDigit(string DataToCheck)
         {
@@ -789,7 +789,7 @@ namespace MidaDex.CF.LinearBarcode
         /// This private method handles finding the check digit for TELEPEN type symbology
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by BARCODECONTROL based upon user entry
+        ///  Subroutine is called by EncodeTelepen
         ///</remarks>
         private void CalculateTelepenCheckDigit(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
@@ -826,7 +826,7 @@ namespace MidaDex.CF.LinearBarcode
         ///  This private method handles the generation of captionAbove and captionBelow fonts for printing and display.
         /// </summary>
         /// <remarks>
-        ///  Subroutine is called by DRAWCAPTION based upon user entry
+        ///  Subroutine is called by PaintEntryPoint and CreateBitmap
         ///</remarks>
         private void SetCaptionFont(Graphics grfx, float fltResolution)
         {
