@@ -19,9 +19,9 @@ namespace MidaDex.CF.LinearBarcode
         /// </summary>
         private void EncodeEAN8(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (!(char.IsNumber(UserData, Identifier)))
+                if (!(char.IsNumber(UserData, DataIndex)))
                 {
                     // Supplement state is cleared on every rejected input, so a supplement from an
                     // earlier value is never drawn.
@@ -115,12 +115,12 @@ namespace MidaDex.CF.LinearBarcode
         {
             // Non-digit characters are dropped silently, both from the encoded data and from the
             // human-readable text.
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (char.IsNumber(UserData, Identifier))
+                if (char.IsNumber(UserData, DataIndex))
                 {
-                    UserDataEncoded.Append(UserData.Substring(Identifier, 1));
-                    UserHRText.Append(UserData, Identifier, 1);
+                    UserDataEncoded.Append(UserData.Substring(DataIndex, 1));
+                    UserHRText.Append(UserData, DataIndex, 1);
                 }
             }
             // The data digits plus the optional check digit must come to an even count. With a
@@ -168,12 +168,12 @@ namespace MidaDex.CF.LinearBarcode
         ///</remarks>
         private void EncodeIndustrial2Of5(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (char.IsNumber(UserData, Identifier))
+                if (char.IsNumber(UserData, DataIndex))
                 {
-                    UserDataEncoded.Append(UserData.Substring(Identifier, 1));
-                    UserHRText.Append(UserData, Identifier, 1);
+                    UserDataEncoded.Append(UserData.Substring(DataIndex, 1));
+                    UserHRText.Append(UserData, DataIndex, 1);
                 }
             }
             if (checkCharacter)
@@ -207,12 +207,12 @@ namespace MidaDex.CF.LinearBarcode
         ///</remarks>
         private void EncodeMSI(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (char.IsNumber(UserData, Identifier))
+                if (char.IsNumber(UserData, DataIndex))
                 {
-                    UserDataEncoded.Append(UserData.Substring(Identifier, 1));
-                    UserHRText.Append(UserData, Identifier, 1);
+                    UserDataEncoded.Append(UserData.Substring(DataIndex, 1));
+                    UserHRText.Append(UserData, DataIndex, 1);
                 }
             }
             if (UserDataEncoded.ToString() == "")
@@ -285,12 +285,12 @@ namespace MidaDex.CF.LinearBarcode
         ///</remarks>
         private void EncodeMatrix2of5(StringBuilder UserDataEncoded)
         {
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (char.IsNumber(UserData, Identifier))
+                if (char.IsNumber(UserData, DataIndex))
                 {
-                    UserDataEncoded.Append(UserData.Substring(Identifier, 1));
-                    UserHRText.Append(UserData, Identifier, 1);
+                    UserDataEncoded.Append(UserData.Substring(DataIndex, 1));
+                    UserHRText.Append(UserData, DataIndex, 1);
                 }
             }
         }
@@ -303,12 +303,12 @@ namespace MidaDex.CF.LinearBarcode
         ///</remarks>
         private void EncodePlanetPostnet(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (char.IsNumber(UserData, Identifier))
+                if (char.IsNumber(UserData, DataIndex))
                 {
-                    UserHRText.Append(UserData.Substring(Identifier, 1));
-                    UserDataEncoded.Append(UserData.Substring(Identifier, 1));
+                    UserHRText.Append(UserData.Substring(DataIndex, 1));
+                    UserDataEncoded.Append(UserData.Substring(DataIndex, 1));
                 }
             }
             // An empty digit string is excluded, so no check digit is written for it.
@@ -316,10 +316,10 @@ namespace MidaDex.CF.LinearBarcode
             {
                 int intCheckCharacter = 0;
                 //calculate the checkcharacter for the user entry
-                for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+                for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
                 {
-                    if (char.IsNumber(UserData, Identifier))
-                        intCheckCharacter += System.Convert.ToInt32(UserData.Substring(Identifier, 1));
+                    if (char.IsNumber(UserData, DataIndex))
+                        intCheckCharacter += System.Convert.ToInt32(UserData.Substring(DataIndex, 1));
                 }
                 intCheckCharacter = intCheckCharacter % 10;
                 if (intCheckCharacter != 0)
@@ -532,9 +532,9 @@ namespace MidaDex.CF.LinearBarcode
         private void EncodeUPCA(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
             //verify that the data is numeric only
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (!(char.IsNumber(UserData, Identifier)))
+                if (!(char.IsNumber(UserData, DataIndex)))
                 {
                     blnUPCEANSupplement5 = false;
                     blnUPCEANSupplement2 = false;
@@ -635,9 +635,9 @@ namespace MidaDex.CF.LinearBarcode
         private void EncodeUPCE(StringBuilder UserCheckDigit, StringBuilder UserDataEncoded)
         {
             //verify that the data is numeric
-            for (int Identifier = 0; Identifier <= UserData.Length - 1; Identifier++)
+            for (int DataIndex = 0; DataIndex <= UserData.Length - 1; DataIndex++)
             {
-                if (!(char.IsNumber(UserData, Identifier)))
+                if (!(char.IsNumber(UserData, DataIndex)))
                 {
                     blnUPCEANSupplement5 = false;
                     blnUPCEANSupplement2 = false;
@@ -799,8 +799,8 @@ namespace MidaDex.CF.LinearBarcode
             char[] convertedTelePenData = UserDataEncoded.ToString().ToCharArray();
 
             //calculate check digit
-            for (int Identifier = 0; Identifier <= UserDataEncoded.Length - 1; Identifier++)
-                intCheckDigit += convertedTelePenData[Identifier];
+            for (int DataIndex = 0; DataIndex <= UserDataEncoded.Length - 1; DataIndex++)
+                intCheckDigit += convertedTelePenData[DataIndex];
 
             // Example: encoded "AB" sums 65 + 66 = 131. 131 % 127 = 4, and 127 - 4 = 123, so the
             // check character is '{'. A total that is a multiple of 127, including 0, gives the
